@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections;
-using AppConfiguration;
 using Reuse;
 using System.Data;
 using System.Net;
@@ -670,7 +669,7 @@ namespace MiroVan
       {
          // Takes the src of the first img element in the local HTML file and downloads that image
          // to img_name; nothing is saved when the page has no img.
-         HtmlDocument doc = new HtmlDocument();
+         HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
          doc.Load(file_html);
          HtmlNode n = doc.DocumentNode;
          HtmlNode node = n.SelectSingleNode("//img");

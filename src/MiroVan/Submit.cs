@@ -14,7 +14,6 @@ using System.IO;
 using mshtml;
 using System.Data.OleDb;
 
-using AppConfiguration; // for reading ANET parameters from MiroVan.exe
 using HtmlAgilityPack;  // used to parse HTML document better
 using Reuse;
 
