@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+
+// The program keeps its state in statics (KBFConn, KBFMisc), so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MiroVan.Tests
+{
+    /// <summary>
+    /// Copies the databases the build made (src/bin/Debug/net48/Data and Backup) into a fresh
+    /// temporary folder once per test run and points the program's DatabaseDir at it, before
+    /// anything touches KBFConn.
+    /// </summary>
+    public static class Fixture
+    {
+        public static string Dir;
+
+        public static void Database()
+        {
+            if (Dir != null) return;
+            string built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "..", "..", "src", "bin", "Debug", "net48"));
+            Dir = Path.Combine(Path.GetTempPath(), "mirovan-test-" + Guid.NewGuid().ToString("N"));
+            foreach (string sub in new[] { "Data", "Backup", "Layout" })
+            {
+                string from = Path.Combine(built, sub);
+                Directory.CreateDirectory(Path.Combine(Dir, sub));
+                if (!Directory.Exists(from)) continue;
+                foreach (string f in Directory.GetFiles(from))
+                    File.Copy(f, Path.Combine(Dir, sub, Path.GetFileName(f)));
+            }
+            Directory.CreateDirectory(Path.Combine(Dir, "Temp"));
+            KBFMisc.Config.DatabaseDir = Dir;
+        }
+    }
+
+    /// <summary>
+    /// A web server on 127.0.0.1 for the tests: answers every request with what the handler
+    /// returns for it, until disposed.
+    /// </summary>
+    public sealed class LocalServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        public readonly string Url;
+
+        public LocalServer(Func<HttpListenerRequest, string> answer)
+        {
+            int port = new Random().Next(20000, 60000);
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = listener.GetContext(); } catch { return; }
+                    string body;
+                    try { body = answer(ctx.Request) ?? ""; } catch (Exception e) { body = e.Message; }
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(body);
+                    ctx.Response.ContentType = "text/html; charset=utf-8";
+                    ctx.Response.ContentLength64 = data.Length;
+                    ctx.Response.OutputStream.Write(data, 0, data.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { listener.Close(); }
+    }
+}
