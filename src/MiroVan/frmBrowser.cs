@@ -814,7 +814,14 @@ namespace MiroVan
 			int choice = KBFMisc.SiteUpdateFld;
 			if (choice == 0 || !KBFTurtles.Connected()) return;
 			int start = KBFMisc.SiteUpdateStart ? 0 : BatchStart;
-			int max = BatchSize(start, KBFMisc.SiteUpdateMax, KBFMisc.Opts.MAX_BATCH_UPDATE);
+			BatchSiteUpdate(choice, start, BatchSize(start, KBFMisc.SiteUpdateMax, KBFMisc.Opts.MAX_BATCH_UPDATE));
+		}
+
+		/// <summary>
+		/// Updates the chosen figures of max sites of the list from start, on a worker thread.
+		/// </summary>
+		public void BatchSiteUpdate(int choice, int start, int max)
+		{
 			int stop;
 			RunBatch("Batch Site Update", delegate() { KBFTurtles.Tool_BatchSiteUpdate(choice, start, max, out stop); });
 		}

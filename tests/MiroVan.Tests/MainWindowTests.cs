@@ -1,0 +1,162 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Data.OleDb;
+using System.IO;
+using System.Windows.Forms;
+using Reuse;
+using Xunit;
+
+namespace MiroVan.Tests
+{
+    public class MainWindowTests
+    {
+        static void Exec(string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand(sql, KBFConn.ConnOpen());
+            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
+            cmd.ExecuteNonQuery();
+            KBFConn.ConnClose();
+        }
+
+        static object Scalar(string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand(sql, KBFConn.ConnOpen());
+            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
+            object o = cmd.ExecuteScalar();
+            KBFConn.ConnClose();
+            return o;
+        }
+
+        static void AddSite(string domain, string submitUrl, string auto)
+        {
+            Exec("INSERT INTO KSite (Www, STDOMAIN, SubmitURL, IsAutoSub) VALUES (?,?,?,?)", "", domain, submitUrl, auto);
+        }
+
+        /// <summary>
+        /// Logs GUEST in as frmUser does, then opens the main window as KEntry does.
+        /// </summary>
+        static frmBrowser OpenWindow()
+        {
+            Assert.True(KBFConn.UserValid("GUEST", ""));
+            KBFConn.fCur.CurUser = "GUEST";
+            KBFConn.fCur.GetUserData();
+            KBFMisc.Config.ShowHome = false;
+            frmBrowser w = new frmBrowser();
+            KBFMisc.AppWindow = w;
+            w.Show();
+            Application.DoEvents();
+            return w;
+        }
+
+        static void Select(frmBrowser w, string domain)
+        {
+            w.lstSite.SelectedIndex = w.lstSite.FindStringExact(domain);
+            w.SelectSite();
+        }
+
+        [Fact]
+        public void WindowListsTheSitesAndSelectingOneFillsTheThreeGrids()
+        {
+            Fixture.Database();
+            AddSite("grid-a.test", "", "N");
+            AddSite("grid-b.test", "", "N");
+            Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "grid-b.test", "P1", DateTime.Now, "W");
+            Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "grid-b.test", "NAME", "fullname");
+            frmBrowser w = OpenWindow();
+            try
+            {
+                Assert.True(w.lstSite.FindStringExact("grid-a.test") >= 0);
+                Assert.True(w.lstSite.FindStringExact("grid-b.test") >= 0);
+
+                Select(w, "grid-b.test");
+                Assert.Equal("grid-b.test", KBFConn.CurDomain);
+                Assert.Equal("grid-b.test", w.SiteRow()["STDOMAIN"]);
+                Assert.Equal(1, KBFConn.dataSetKSiteSub.Tables["KSubmit"].Rows.Count);
+                Assert.Equal("grid-b.test", w.SubmitRow()["SMDOMAIN"]);
+                Assert.Equal("fullname", KBFConn.dataSetKSField.Tables["KSField"].Rows[0]["FName"]);
+
+                Select(w, "grid-a.test");
+                Assert.Equal(0, KBFConn.dataSetKSiteSub.Tables["KSubmit"].Rows.Count);
+                Assert.Null(w.SubmitRow());
+            }
+            finally { w.Dispose(); }
+        }
+
+        [Fact]
+        public void BatchSiteUpdateWritesTheFiguresOfEachSiteAndPostsProgress()
+        {
+            Fixture.Database();
+            AddSite("batch-a.test", "", "N");
+            AddSite("batch-b.test", "", "N");
+            ArrayList lines = new ArrayList();
+            using (LocalServer srv = new LocalServer(r => "Results 1 - 10 of about <b>1,234</b> linking to " + r.Url.Query))
+            {
+                KScrap.GBL_SITE_URL = srv.Url + "bl?q={0}";
+                frmBrowser w = OpenWindow();
+                // The progress dialog stays until it is closed; this closes it once the worker
+                // has ended, keeping its lines.
+                Timer t = new Timer();
+                t.Interval = 200;
+                t.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is frmProgress)
+                        {
+                            lines.Clear();
+                            foreach (Control c in f.Controls)
+                                if (c is ListBox) lines.AddRange(((ListBox)c).Items);
+                            f.Close();
+                            break;
+                        }
+                };
+                t.Start();
+                try
+                {
+                    KBFMisc.SiteUpdateIfNull = true;
+                    w.BatchSiteUpdate(4, w.lstSite.FindStringExact("batch-a.test"), 2);
+                }
+                finally { t.Stop(); w.Dispose(); }
+            }
+            Assert.Equal(1234, Convert.ToInt32(Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-a.test")));
+            Assert.Equal(1234, Convert.ToInt32(Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-b.test")));
+            Assert.Contains("batch-b.test: GoogleBL = 1234", lines.ToArray());
+            Assert.Contains("=== END OF PROCESS ===", lines.ToArray());
+        }
+
+        [Fact]
+        public void AutoSubmitFillsTheSubmitPageFromTheActiveProfileAndRecordsTheSubmission()
+        {
+            Fixture.Database();
+            Exec("INSERT INTO KProfile (PID, PDesc) VALUES (?,?)", "P_AUTO", "auto-submit test");
+            Exec("INSERT INTO KField (FID, CFNames) VALUES (?,?)", "F_AUTO_NAME", "fullname;your.?name");
+            Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "P_AUTO", "F_AUTO_NAME", "Alice Example");
+            string posted = null;
+            using (LocalServer srv = new LocalServer(r =>
+            {
+                if (r.HttpMethod == "POST")
+                {
+                    posted = new StreamReader(r.InputStream).ReadToEnd();
+                    return "<html><title>Thanks</title></html>";
+                }
+                return "<html><body><form method='post' action='/done'><input type='text' name='your_name'>" +
+                    "<input type='submit' name='go' value='Send'></form></body></html>";
+            }))
+            {
+                AddSite("auto.test", srv.Url + "submit", "Y");
+                frmBrowser w = OpenWindow();
+                try
+                {
+                    KBFConn.fCur.ActivePID = "P_AUTO";
+                    KBFConn.FillProFields("P_AUTO");
+                    Select(w, "auto.test");
+                    string line = w.AutoSubmit();
+                    Assert.Equal("auto.test: form filled (profile P_AUTO)", line);
+                }
+                finally { w.Dispose(); }
+            }
+            Assert.Contains("your_name=Alice+Example", posted);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
+        }
+    }
+}
