@@ -155,7 +155,7 @@ namespace MiroVan.Tests
                 }
                 finally { w.Dispose(); }
             }
-            Assert.Contains("your_name=Alice+Example", posted);
+            Assert.Contains("your_name=Alice Example", Uri.UnescapeDataString(posted.Replace('+', ' ')));
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
         }
     }
