@@ -1,0 +1,91 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Reuse;
+using Xunit;
+
+namespace MiroVan.Tests
+{
+    public class DialogTests
+    {
+        /// <summary>Runs act on the next modal dialog once it is shown.</summary>
+        static void OnShown(Action<Form> act)
+        {
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) { t.Stop(); t.Dispose(); act(f); return; }
+            };
+            t.Start();
+        }
+
+        static Control Find(Form f, string name) { return f.Controls.Find(name, true)[0]; }
+        static void Click(Form f, string name) { ((Button)Find(f, name)).PerformClick(); }
+
+        [Fact]
+        public void InfoActAnswersTheButtonNumber()
+        {
+            string[] buttons = { "btn1", "btn2", "btn3" };
+            for (int i = 0; i < 3; i++)
+            {
+                string b = buttons[i];
+                OnShown(f => Click(f, b));
+                Assert.Equal(i + 1, KPrompt.InfoAct("Save changes?", "Site", "Save", "Discard", "Cancel"));
+            }
+        }
+
+        [Fact]
+        public void AskInputAnswersTheTypedTextAndNothingOnCancel()
+        {
+            OnShown(f => { Find(f, "txtInput").Text = "NEWPROF"; Click(f, "btnOK"); });
+            Assert.Equal("NEWPROF", KPrompt.AskInput("Enter Profile", "Add Profile", ""));
+            OnShown(f => { Find(f, "txtInput").Text = "OTHER"; Click(f, "btnCancel"); });
+            Assert.Equal("", KPrompt.AskInput("Enter Profile", "Add Profile", "NEWPROF"));
+            Assert.Equal(DialogResult.Cancel, KPrompt.InputDialogResult);
+        }
+
+        [Fact]
+        public void GuestLogsInThroughTheLoginButton()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            frmUser f = new frmUser();
+            f.Manage(false);
+            f.Show();
+            Find(f, "txtUser").Text = "GUEST";
+            Click(f, "btnUser");
+            Assert.True(frmUser.Success, KPrompt.Talk());
+        }
+
+        [Fact]
+        public void FieldValuesAreListedThenPickedToTheClipboard()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            KBFMisc.PrfFID = "si_Colour";
+            OnShown(f =>
+            {
+                DataTable t = ((DataSet)((DataGrid)Find(f, "dgVals")).DataSource).Tables["KFieldVals"];
+                DataRow r = t.NewRow(); r["ValSeq"] = 2; r["FValue"] = "Blue"; t.Rows.Add(r);
+                r = t.NewRow(); r["FValue"] = "Red"; t.Rows.Add(r);
+                Click(f, "btnOK");
+                if (f.DialogResult != DialogResult.OK) f.Close();
+            });
+            frmPrfvals upd = new frmPrfvals();
+            upd.IsSelectMode = false;
+            DialogResult saved = upd.ShowDialog();
+            OnShown(f =>
+            {
+                ListBox l = (ListBox)Find(f, "lstVals");
+                if (l.Items.Count == 2) { l.SetSelected(0, true); l.SetSelected(1, true); }
+                Click(f, "btnOK");
+            });
+            DialogResult picked = new frmPrfvals().ShowDialog();
+            string msgs = KPrompt.Talk();
+            Assert.True(saved == DialogResult.OK && picked == DialogResult.OK, msgs);
+            Assert.Equal("Red~Blue", Clipboard.GetDataObject().GetData(DataFormats.Text));
+        }
+    }
+}
