@@ -407,7 +407,7 @@ namespace MiroVan
 			OleDbCommand cmd = new OleDbCommand(strSQL, Conn);
 			try
 			{
-				Conn.Open();
+				ConnOpen();
 				// SequentialAccess needs each row's columns to be read in rising order, as both
 				// loops do.
 				OleDbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
@@ -428,6 +428,7 @@ namespace MiroVan
 					strTab += rdr.GetValue(i).ToString() + "\n";
 				}
 				rdr.Close();
+				ConnClose();
 			}
 			catch (System.Exception ex)
 			{ KPrompt.Oops(ex.Message, "Submission Data"); }
@@ -450,7 +451,7 @@ namespace MiroVan
 			OleDbCommand cmd = new OleDbCommand(strSQL, Conn);
 			try
 			{
-				Conn.Open();
+				ConnOpen();
 				OleDbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
 				// Names
 				int fldscount = rdr.FieldCount;
@@ -468,6 +469,7 @@ namespace MiroVan
 					strTab += "</tr>";
 				}
 				rdr.Close();
+				ConnClose();
 			}
 			catch (System.Exception ex)
 			{ KPrompt.Oops(ex.Message, "Submission File"); }
@@ -531,7 +533,7 @@ namespace MiroVan
 					"ORDER BY PID";
 
 				OleDbCommand cmd = new OleDbCommand(strSQL, Conn);
-				Conn.Open();
+				ConnOpen();
 				OleDbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
 				while (rdr.Read())
 				{
@@ -541,6 +543,7 @@ namespace MiroVan
 					i++;
 				}
 				rdr.Close();
+				ConnClose();
 			}
 			catch {}
 		}
@@ -907,9 +910,9 @@ namespace MiroVan
 		}
 
 		/// <summary>
-		/// Deletes the table row at the grid's current index, so grid order and table row order
-		/// must match. The delete stays pending until SaveRecord. An index of -1 throws and is
-		/// reported.
+		/// Deletes the row shown at the grid's current index, taken from the table's default view
+		/// as the grid shows it. The delete stays pending until SaveRecord. An index of -1 throws
+		/// and is reported.
 		/// </summary>
 		public static void DelRecord(int idx, DataGrid dg)
 		{
@@ -920,10 +923,10 @@ namespace MiroVan
 
 				switch (idx)
 				{
-					case 0: dataSetKSite.Tables["KSite"].Rows[irow].Delete(); break;
-					case 1: dataSetKSiteSub.Tables["KSubmit"].Rows[irow].Delete(); break;
-					case 2: dataSetKFilter.Tables["KFilter"].Rows[irow].Delete(); break;
-					case 3: dataSetKSField.Tables["KSField"].Rows[irow].Delete(); break;
+					case 0: dataSetKSite.Tables["KSite"].DefaultView[irow].Delete(); break;
+					case 1: dataSetKSiteSub.Tables["KSubmit"].DefaultView[irow].Delete(); break;
+					case 2: dataSetKFilter.Tables["KFilter"].DefaultView[irow].Delete(); break;
+					case 3: dataSetKSField.Tables["KSField"].DefaultView[irow].Delete(); break;
 				}
 			}
 			catch (System.Exception ex)
@@ -1169,7 +1172,7 @@ namespace MiroVan
 			spwds.Clear();
 			try
 			{
-				Conn.Open();
+				ConnOpen();
 				OleDbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
 				while (rdr.Read())
 				{
@@ -1177,6 +1180,7 @@ namespace MiroVan
 					spwds.Add(rdr.GetValue(1).ToString());
 				}
 				rdr.Close();
+				ConnClose();
 			}
 			catch {}
 		}
@@ -1191,11 +1195,12 @@ namespace MiroVan
 			cmd.Parameters.AddWithValue("@SCID", SCID ?? "");
 			try
 			{
-				Conn.Open();
+				ConnOpen();
 				OleDbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
 				while (rdr.Read())
 					options.Add(rdr.GetValue(0).ToString());
 				rdr.Close();
+				ConnClose();
 			}
 			catch {}
 			return options;

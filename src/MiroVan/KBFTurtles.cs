@@ -108,7 +108,7 @@ namespace MiroVan
          stop = k;
          // The timestamp tag names the report file and uses the invariant culture, so the name
          // does not depend on the user's locale settings.
-         string tag = System.DateTime.Now.ToString("yymmdd_hhmm", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+         string tag = System.DateTime.Now.ToString("yyMMdd_HHmm", System.Globalization.DateTimeFormatInfo.InvariantInfo);
          string spath = Application.StartupPath + "\\Temp\\SiteSearch_" + tag + ".html";
          // The report is written even after a cancel and holds the lines gathered so far; a failed
          // write turns the returned path into "".
@@ -621,7 +621,7 @@ namespace MiroVan
 
          if (m_SiteStop == start + max) KInterface.Prog.Invoke(KInterface.Prog.m_DelegateThreadFinished);
          stop = m_SiteStop;
-         string tag = System.DateTime.Now.ToString("yymmdd_hhmm", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+         string tag = System.DateTime.Now.ToString("yyMMdd_HHmm", System.Globalization.DateTimeFormatInfo.InvariantInfo);
          string spath = Application.StartupPath + "\\Temp\\SiteSubmit_" + tag + ".html";
          if (!KPage.GenerateCode(spath, "PriterioForm Site Submission Report", brief, true)) spath = "";
 

@@ -279,9 +279,9 @@ namespace MiroVan{
 			return sql;
 		}
 		public string FormSQL(string strFlds, bool order){
-			string sql = "";
+			string sql = "SELECT " + strFlds + " FROM KSField WHERE SDOMAIN IN (" + SiteSQL("STDOMAIN", false) + ")";
 
-			return sql;
+			return order ? sql + " ORDER BY SDOMAIN, FID" : sql;
 		}
 		public string SiteSQL(string strFlds, bool order){
 			int submit;
@@ -336,10 +336,10 @@ namespace MiroVan{
 				bool show = m3.Success;
 				bool hide = m4.Success;
 				// Without a marker, the site filter is joined first with WHERE and the submit
-				// condition is then added with AND.
+				// condition is then added with AND, or with WHERE when there is no site filter.
 				if (!(show || hide)){
 					s1 = "SELECT " + strFlds + " FROM KSite";
-					sql = Where(true, Where(false, s1, s22), s2) + " " + s21 ;
+					sql = Where(s22 != "", Where(false, s1, s22), s2) + " " + s21 ;
 				}
 				else if (show){
 					// The subquery lists domains with matching submissions, and the inner join

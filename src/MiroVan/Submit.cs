@@ -218,6 +218,7 @@ namespace MiroVan
         InsertOpt(cmd, insquery, "ASITE_SRCH_URL", KScrap.ASITE_SRCH_URL);
         InsertOpt(cmd, insquery, "ASITE_RANK", KScrap.ASITE_RANK);
         InsertOpt(cmd, insquery, "ASITE_BLINK", KScrap.ASITE_BLINK);
+        InsertOpt(cmd, insquery, "ASITE_EMAIL", KScrap.ASITE_EMAIL);
         InsertOpt(cmd, insquery, "ASITE_CREATED", KScrap.ASITE_CREATED);
         InsertOpt(cmd, insquery, "ALEXA_PAID_RANK", KScrap.ALEXA_PAID_RANK.ToString());
         InsertOpt(cmd, insquery, "WSITE_SRCH_POW", KScrap.WSITE_SRCH_POW);

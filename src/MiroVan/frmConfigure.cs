@@ -2323,7 +2323,8 @@ namespace MiroVan
 
 		/// <summary>
 		/// The colour is shown as the label's background and stored, encoded by
-		/// KInterface.Color2Tag, in its Tag, which is the property bound to KProfile.FillColor.
+		/// KInterface.Color2Tag, in its Tag, which is the property bound to KProfile.FillColor; a
+		/// Label never validates, so the value is written to the row here.
 		/// </summary>
 		private void lblColor_Click(object sender, System.EventArgs e)
 		{
@@ -2331,6 +2332,8 @@ namespace MiroVan
 			{
 				this.lblColor.BackColor = colorDialog1.Color;
 				this.lblColor.Tag       = KInterface.Color2Tag (this.lblColor.BackColor);
+				this.lblColor.DataBindings["Tag"].WriteValue();
+				this.lblColor.DataBindings["Tag"].BindingManagerBase.EndCurrentEdit();
 			}
 		
 		}

@@ -922,9 +922,10 @@ namespace MiroVan
 					OleDbDataAdapter pfieldAdp = new OleDbDataAdapter();
 					OleDbDataAdapter custAdp = new OleDbDataAdapter();
 					OleDbDataAdapter projAdp = new OleDbDataAdapter();
+					OleDbDataAdapter pprofAdp = new OleDbDataAdapter();
 			
 					// Fill order fixes the DataSet table indexes: KProfile 0, KPField 1, KCust 2,
-					// KProject 3, which the renumbering and update calls below depend on.
+					// KProject 3, KPProfs 4, which the renumbering and update calls below depend on.
 					profAdp.SelectCommand = new OleDbCommand("SELECT * FROM KProfile", KBFConn.Conn);
 					profAdp.Fill(mDS, "KProfile");
 
@@ -936,6 +937,9 @@ namespace MiroVan
 
 					projAdp.SelectCommand = new OleDbCommand("SELECT * FROM KProject", KBFConn.Conn);
 					projAdp.Fill(mDS, "KProject");
+
+					pprofAdp.SelectCommand = new OleDbCommand("SELECT * FROM KPProfs", KBFConn.Conn);
+					pprofAdp.Fill(mDS, "KPProfs");
 			
 					// Same schema round-trip as ImportUserData, using its own temp file name.
 					string fSchema = tempPath + "~configurations.xsd";
@@ -947,11 +951,12 @@ namespace MiroVan
 
 					// remove old ud_id key; fold in temporary id's
 					ReadXmlFile(dst, fName, XmlReadMode.InferSchema);
-					// KPField at index 1 gets 2 as its key argument; the other three tables get 1.
+					// KPField and KPProfs get 2 as their key argument; the other three tables get 1.
 					KXml.PrimaryKey(dst, 0, 1);
 					KXml.PrimaryKey(dst, 1, 2);
 					KXml.PrimaryKey(dst, 2, 1);
 					KXml.PrimaryKey(dst, 3, 1);
+					KXml.PrimaryKey(dst, 4, 2);
 					
 					// === append surrogate ===========================
 					mDS.Merge(dst);
@@ -961,9 +966,10 @@ namespace MiroVan
 					KData.UpdateData(profAdp, mDS, false, 0, true);
 					KData.UpdateData(pfieldAdp, mDS, false, 1, true);
 					KData.UpdateData(custAdp, mDS, false, 2, true);
-					// KProject, the last table, is the only one updated with false as the final
+					// KPProfs, the last table, is the only one updated with false as the final
 					// argument.
-					KData.UpdateData(projAdp, mDS, false, 3, false);
+					KData.UpdateData(projAdp, mDS, false, 3, true);
+					KData.UpdateData(pprofAdp, mDS, false, 4, false);
 					MsgAdd("Configuration imported successfully");
 				}
 			} catch (Exception e) {

@@ -1406,12 +1406,12 @@ public class frmFilter : Form {
             cmbIsFld.Text = fTmp.CurIsFld;
             cmbIsVal.Text = fTmp.MapYN(fTmp.CurIsVal);
             tabFilter.SelectedIndex = fTmp.CurFilterMode;
-            int lastRecord = KBFConn.dataSetKFilter.Tables["KFilter"].Rows.Count;
+            int lastRecord = KBFConn.dataSetKFilter.Tables["KFilter"].DefaultView.Count;
             cmbProf.Text = fTmp.CurPID;
             chkPScope.Checked = fTmp.CurIsProfScope;
             cmbScope.SelectedValue = fTmp.CurSCID;
             for (int ctr=0; ctr < lastRecord; ctr++) {
-                if (KBFConn.dataSetKFilter.Tables["KFilter"].Rows[ctr]["FILTERID"].ToString() ==
+                if (KBFConn.dataSetKFilter.Tables["KFilter"].DefaultView[ctr]["FILTERID"].ToString() ==
                     fTmp.CurFilterID) dgPreset.CurrentRowIndex = ctr;
             }
 	}
@@ -1447,15 +1447,15 @@ public class frmFilter : Form {
 	}
 
 	/// <summary>
-	/// Returns the grid's current row only when its index is between 0 and the table's row count
-	/// minus 1, and null otherwise. Example: index -1 (no selection) or index 5 in a 5-row table
-	/// gives null.
+	/// Returns the grid's current row only when its index is between 0 and the count of rows the
+	/// grid shows (the table's default view) minus 1, and null otherwise. Example: index -1 (no
+	/// selection) or index 5 in a 5-row view gives null.
 	/// </summary>
 	public DataRow FilterRow() {
             // Returns selected filter
-            DataRowCollection drs = KBFConn.dataSetKFilter.Tables["KFilter"].Rows;
+            DataView drs = KBFConn.dataSetKFilter.Tables["KFilter"].DefaultView;
             int rec = dgPreset.CurrentRowIndex;
-            return (rec>-1 && drs.Count>rec) ? drs[rec] : null;
+            return (rec>-1 && drs.Count>rec) ? drs[rec].Row : null;
 	}
 
 	/// <summary>

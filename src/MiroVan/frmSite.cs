@@ -269,9 +269,9 @@ public class frmSite : System.Windows.Forms.Form {
     // Passes the combo's selected CID straight through, so it is null when no category is
     // selected.
     KBFMisc.AppWindow.SiteInput("CID", this.cmbCateg.SelectedValue ) ;
-    // SCID is looked up in KSClass for the chosen CID. If nothing is selected, SelectedValue is
-    // null and ToString throws before any numeric column is written.
-    KBFMisc.AppWindow.SiteInput("SCID", KData.GetFld("KSClass", "SCID", "CID", this.cmbCateg.SelectedValue.ToString() ));
+    // SCID is looked up in KSClass for the chosen CID. If nothing is selected, the key is "" and
+    // SCID gets what GetFld gives for a missing class.
+    KBFMisc.AppWindow.SiteInput("SCID", KData.GetFld("KSClass", "SCID", "CID", Convert.ToString(this.cmbCateg.SelectedValue) ));
     // An empty box stores DBNull. Otherwise Convert.ToSingle parses the text, so "4" becomes 4.0f,
     // while text such as "n/a" or a single space throws FormatException and leaves the columns
     // after this one unwritten.

@@ -95,6 +95,8 @@ namespace MiroVan
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// Fill Status Combo Box
+			KBFConn.RefillCombo(cmbStatus, "KStatus","","StDesc","Status","X");
 
 			// Throws when there is no current submission row, so a caller must select a record
 			// before constructing the form.
@@ -102,9 +104,6 @@ namespace MiroVan
 			Helper.HelpNamespace = KBFConn.FilePath(KBFConn.strHelp);
 			// Hooked after ShowData, so a throw from ShowData leaves no Closing handler attached.
 			this.Closing +=new System.ComponentModel.CancelEventHandler(frmSubmission_Closing);
-
-			// Fill Status Combo Box
-			KBFConn.RefillCombo(cmbStatus, "KStatus","","StDesc","Status","X");
 		}
 
 		private void ShowData()
@@ -185,7 +184,7 @@ namespace MiroVan
 		}
 
 		/// <summary>
-		/// Copies each control back into the same row that ShowData reads, converting by column
+		/// Copies each editable control back into the same row that ShowData reads, converting by column
 		/// type. Fields are written one at a time, so when a conversion throws, the columns before
 		/// it already hold the new values.
 		/// </summary>
@@ -209,8 +208,6 @@ namespace MiroVan
 			// ShowData reloads it.
 			currRow["EWaitDay"] = ( txtEWaitDay.Text == "" ? DBNull.Value : (object) Convert.ToSingle(txtEWaitDay.Text));
 			currRow["SubNote"] = ( txtSubNote.Text == "" ? DBNull.Value : (object) txtSubNote.Text);
-			currRow["USERNAME"] = ( txtUserName.Text == "" ? DBNull.Value : (object) txtUserName.Text );
-			currRow["LastChanged"] = ( txtLastChanged.Text == "" ? DBNull.Value : (object) Convert.ToDateTime(txtLastChanged.Text));
 
 			currRow["PubDate"] = ( txtPubDate.Text == "" ? DBNull.Value : (object) Convert.ToDateTime(txtPubDate.Text));
 			currRow["FndDate"] = ( txtFndDate.Text == "" ? DBNull.Value : (object) Convert.ToDateTime(txtFndDate.Text));
