@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using System.Reflection;
+using System.Windows.Forms;
+using Reuse;
+using Xunit;
+
+namespace MiroVan.Tests
+{
+    /// <summary>Issue 8: slips in the first commit's code, one test per mended rule.</summary>
+    public class SlipTests
+    {
+        // Saving the options keeps the Alexa e-mail pattern that reading them restores.
+        [Fact]
+        public void OptionsSaveKeepsEmailPattern()
+        {
+            Fixture.Database();
+            FieldInfo email = typeof(KBFOpts).Assembly.GetType("Reuse.KScrap").GetField("ASITE_EMAIL");
+            object keep = email.GetValue(null);
+            email.SetValue(null, "//EMAIL/@TEST");
+            KBFMisc.Opts.WriteKeysToOpts();
+            email.SetValue(null, keep);
+            KBFMisc.Opts.ReadKeysFromOpts();
+            object read = email.GetValue(null);
+            email.SetValue(null, keep);
+            Assert.Equal("//EMAIL/@TEST", read);
+        }
+
+        // The form-field grid of the filtered list holds the fields of the sites the filter selects.
+        [Fact]
+        public void FormSqlSelectsFieldsOfFilteredSites()
+        {
+            KBFilter f = new KBFilter();
+            f.CurCID = "ART";
+            Assert.Equal("SELECT * FROM KSField WHERE SDOMAIN IN (SELECT STDOMAIN FROM KSite WHERE CID='ART' ) ORDER BY SDOMAIN, FID",
+                f.FormSQL("*", true));
+        }
+
+        // A submit condition without $SHOW/$HIDE joins with WHERE when the site filter is empty.
+        [Fact]
+        public void SiteSqlJoinsPlainSubmitCondition()
+        {
+            Fixture.Database();
+            KBFilter f = new KBFilter();
+            f.CurFilterMode = 1;
+            f.CurSubmitFilter = "IsFreeSub='Y'";
+            Assert.Matches("^SELECT STDOMAIN FROM KSite WHERE +IsFreeSub='Y' *$", f.SiteSQL("STDOMAIN", false));
+            f.CurSiteFilter = "CID='ART'";
+            Assert.Matches("^SELECT STDOMAIN FROM KSite WHERE +CID='ART' AND +IsFreeSub='Y' *$", f.SiteSQL("STDOMAIN", false));
+        }
+
+        // After Delete Preset the grid no longer shows the deleted row; later rows are the ones shown.
+        [Fact]
+        public void PresetRowsFollowTheGridAfterDelete()
+        {
+            Fixture.Database();
+            using (frmFilter f = new frmFilter())
+            {
+                f.Show();
+                DataGrid dg = (DataGrid)f.Controls.Find("dgPreset", true)[0];
+                DataTable t = KBFConn.dataSetKFilter.Tables["KFilter"];
+                t.Clear();
+                foreach (string id in new[] { "A", "B", "C" }) t.Rows.Add(id, id);
+                t.AcceptChanges();
+                dg.CurrentRowIndex = 0;
+                KBFConn.DelRecord(2, dg);       // A
+                dg.CurrentRowIndex = 1;
+                KBFConn.DelRecord(2, dg);       // the grid shows B, C: C goes
+                Assert.Equal(DataRowState.Unchanged, t.Rows[1].RowState);
+                dg.CurrentRowIndex = 0;
+                Assert.Equal("B", f.FilterRow()["FILTERID"]);
+            }
+        }
+
+        // A look-up on the shared connection closes it again, so the next look-up works too.
+        [Fact]
+        public void ScriptListSurvivesRepeatedCall()
+        {
+            Fixture.Database();
+            KBFConn.ConnOpen();
+            OleDbCommand cmd = new OleDbCommand("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", KBFConn.Conn);
+            cmd.Parameters.AddWithValue("@SCID", "T8");
+            cmd.Parameters.AddWithValue("@PbDomain", "script.test");
+            cmd.Parameters.AddWithValue("@Freq", 1);
+            cmd.ExecuteNonQuery();
+            KBFConn.ConnClose();
+            Assert.Single(KBFConn.GetKScript("T8"));
+            Assert.Single(KBFConn.GetKScript("T8"));
+        }
+
+        // A batch report is named by year, month, day, 24-hour hour and minute.
+        [Fact]
+        public void ReportTagHasMonthAnd24Hour()
+        {
+            FieldInfo prog = typeof(KInterface).GetField("Prog");
+            Form p = (Form)Activator.CreateInstance(prog.FieldType);
+            IntPtr handle = p.Handle;
+            prog.SetValue(null, p);
+            int stop;
+            string path = KBFTurtles.Tool_BatchSiteSubmit(0, 0, out stop);
+            prog.SetValue(null, null);
+            p.Dispose();
+            Assert.Matches("SiteSubmit_" + DateTime.Now.ToString("yyMMdd_HH") + @"\d\d\.html$", path);
+        }
+    }
+}
