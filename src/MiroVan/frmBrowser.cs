@@ -405,9 +405,9 @@ namespace MiroVan
 		public DataRow SubmitRow()
 		{
 			if (dgSubmit.DataSource == null) return null;
-			CurrencyManager cm = (CurrencyManager)BindingContext[dgSubmit.DataSource, dgSubmit.DataMember];
-			if (cm.Count == 0 || cm.Position < 0) return null;
-			return ((DataRowView)cm.Current).Row;
+			DataView dv = ((DataTable)dgSubmit.DataSource).DefaultView;
+			int rec = dgSubmit.CurrentRowIndex;
+			return (rec > -1 && dv.Count > rec) ? dv[rec].Row : null;
 		}
 
 		/// <summary>

@@ -1,7 +1,7 @@
 /*
  * User interface helpers. A colour is kept as a tag, the decimal text of its 0xRRGGBB value (white
  * is "16777215"), which is what a profile's fill colour stores; Color2Tag, Tag2Color and
- * Tag2UInt32 all use that form.
+ * Tag2UInt32 all use that form. Prog is the progress dialog that batch jobs post to.
  */
 namespace Reuse
 {
@@ -15,6 +15,11 @@ namespace Reuse
         public KInterface()
         {
         }
+
+        /// <summary>
+        /// The progress dialog of the running batch job; the main window sets it
+        /// </summary>
+        public static frmProgress Prog;
 
         /// <summary>
         /// Tag of a colour (alpha dropped)

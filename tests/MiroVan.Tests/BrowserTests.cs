@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using mshtml;
@@ -32,16 +31,6 @@ namespace MiroVan.Tests
             return ((IHTMLElement)doc.getElementsByName(name).item(i, i)).getAttribute(attr, 0);
         }
 
-        private static void Exec(string sql, params object[] args)
-        {
-            OleDbConnection cn = KBFConn.Conn;
-            if (cn.State != ConnectionState.Open) cn.Open();
-            OleDbCommand cmd = new OleDbCommand(sql, cn);
-            foreach (object a in args) cmd.Parameters.AddWithValue("@p" + cmd.Parameters.Count, a);
-            cmd.ExecuteNonQuery();
-            cn.Close();
-        }
-
         [Fact]
         public void FormInputElementsFindsTheNamedFieldsOnly()
         {
@@ -54,13 +43,13 @@ namespace MiroVan.Tests
         public void FillNowFillsFromTheProfileRowsAndSaysWhenNothingMatches()
         {
             Fixture.Database();
-            Exec("INSERT INTO KProfile (PID, PDesc, ShowLen) VALUES (?,?,?)", "TBPROF", "test", false);
+            Fixture.Exec("INSERT INTO KProfile (PID, PDesc, ShowLen) VALUES (?,?,?)", "TBPROF", "test", false);
             string[,] rows = { { "TB_MAIL", "mail", "me@example.org" }, { "TB_LAND", "country;land", "fran" },
                 { "TB_SEX", "gender", "female" }, { "TB_NEWS", "newsletter", "Yes" } };
             for (int i = 0; i < rows.GetLength(0); i++)
             {
-                Exec("INSERT INTO KField (FID, CFNames) VALUES (?,?)", rows[i, 0], rows[i, 1]);
-                Exec("INSERT INTO KPField (PID, FID, FValue, IsManual) VALUES (?,?,?,?)", "TBPROF", rows[i, 0], rows[i, 2], false);
+                Fixture.Exec("INSERT INTO KField (FID, CFNames) VALUES (?,?)", rows[i, 0], rows[i, 1]);
+                Fixture.Exec("INSERT INTO KPField (PID, FID, FValue, IsManual) VALUES (?,?,?,?)", "TBPROF", rows[i, 0], rows[i, 2], false);
             }
             KBFConn.FillProFields("TBPROF");
 

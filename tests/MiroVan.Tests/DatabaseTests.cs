@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using Xunit;
 
 namespace MiroVan.Tests
@@ -13,24 +12,16 @@ namespace MiroVan.Tests
 	{
 		public DatabaseTests() { Fixture.Database(); }
 
-		private static void Run(string sql, params object[] values)
-		{
-			KBFConn.ConnOpen();
-			OleDbCommand cmd = KBFConn.Conn.CreateCommand();
-			cmd.CommandText = sql;
-			foreach (object v in values)
-				cmd.Parameters.AddWithValue("@p", v);
-			cmd.ExecuteNonQuery();
-			KBFConn.ConnClose();
-		}
-
 		private static List<string> Column(string sql, string column)
 		{
-			DataSet ds = new DataSet();
-			new OleDbDataAdapter(sql, KBFConn.Conn).Fill(ds, "T");
+			var cmd = KBFConn.ConnOpen().CreateCommand();
+			cmd.CommandText = sql;
+			var rdr = cmd.ExecuteReader();
 			List<string> values = new List<string>();
-			foreach (DataRow dr in ds.Tables["T"].Rows)
-				values.Add(dr[column].ToString());
+			while (rdr.Read())
+				values.Add(rdr[column].ToString());
+			rdr.Close();
+			KBFConn.ConnClose();
 			return values;
 		}
 
@@ -45,8 +36,8 @@ namespace MiroVan.Tests
 		public void SiteFilterModeZeroWithShowAndHideReachesLinkedKSite()
 		{
 			foreach (string d in new[] { "free.dbtest", "paid.dbtest", "sent.dbtest" })
-				Run("INSERT INTO KSite (STDOMAIN, CID, IsFreeSub) VALUES (?,?,?)", d, "DBTEST", d == "paid.dbtest" ? "N" : "Y");
-			Run("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status, USERNAME) VALUES (?,?,?,?,?)",
+				Fixture.Exec("INSERT INTO KSite (STDOMAIN, CID, IsFreeSub) VALUES (?,?,?)", d, "DBTEST", d == "paid.dbtest" ? "N" : "Y");
+			Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status, USERNAME) VALUES (?,?,?,?,?)",
 				"sent.dbtest", "P1", DateTime.Now, "W", "GUEST");
 
 			KBFilter f = new KBFilter();
@@ -62,8 +53,8 @@ namespace MiroVan.Tests
 		[Fact]
 		public void SubmissionDateFilterSelectsByDate()
 		{
-			Run("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "old.datetest", "P1", new DateTime(2001, 3, 4, 15, 0, 0), "W");
-			Run("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "new.datetest", "P1", new DateTime(2001, 3, 6, 9, 0, 0), "W");
+			Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "old.datetest", "P1", new DateTime(2001, 3, 4, 15, 0, 0), "W");
+			Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "new.datetest", "P1", new DateTime(2001, 3, 6, 9, 0, 0), "W");
 
 			KBFilter f = new KBFilter();
 			f.CurIsSDFrom = true;

@@ -34,6 +34,29 @@ namespace MiroVan.Tests
             Directory.CreateDirectory(Path.Combine(Dir, "Temp"));
             KBFMisc.Config.DatabaseDir = Dir;
         }
+
+        /// <summary>
+        /// Runs SQL with ? values on the program's connection (its OleDb types are named only
+        /// through it, since System.Data has the same names).
+        /// </summary>
+        public static void Exec(string sql, params object[] values)
+        {
+            var cmd = KBFConn.ConnOpen().CreateCommand();
+            cmd.CommandText = sql;
+            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
+            cmd.ExecuteNonQuery();
+            KBFConn.ConnClose();
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            var cmd = KBFConn.ConnOpen().CreateCommand();
+            cmd.CommandText = sql;
+            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
+            object o = cmd.ExecuteScalar();
+            KBFConn.ConnClose();
+            return o;
+        }
     }
 
     /// <summary>

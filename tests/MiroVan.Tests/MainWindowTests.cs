@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
 using Reuse;
@@ -11,26 +10,9 @@ namespace MiroVan.Tests
 {
     public class MainWindowTests
     {
-        static void Exec(string sql, params object[] values)
-        {
-            OleDbCommand cmd = new OleDbCommand(sql, KBFConn.ConnOpen());
-            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
-            cmd.ExecuteNonQuery();
-            KBFConn.ConnClose();
-        }
-
-        static object Scalar(string sql, params object[] values)
-        {
-            OleDbCommand cmd = new OleDbCommand(sql, KBFConn.ConnOpen());
-            foreach (object v in values) cmd.Parameters.AddWithValue("?", v);
-            object o = cmd.ExecuteScalar();
-            KBFConn.ConnClose();
-            return o;
-        }
-
         static void AddSite(string domain, string submitUrl, string auto)
         {
-            Exec("INSERT INTO KSite (Www, STDOMAIN, SubmitURL, IsAutoSub) VALUES (?,?,?,?)", "", domain, submitUrl, auto);
+            Fixture.Exec("INSERT INTO KSite (Www, STDOMAIN, SubmitURL, IsAutoSub) VALUES (?,?,?,?)", "", domain, submitUrl, auto);
         }
 
         /// <summary>
@@ -61,8 +43,8 @@ namespace MiroVan.Tests
             Fixture.Database();
             AddSite("grid-a.test", "", "N");
             AddSite("grid-b.test", "", "N");
-            Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "grid-b.test", "P1", DateTime.Now, "W");
-            Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "grid-b.test", "NAME", "fullname");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "grid-b.test", "P1", DateTime.Now, "W");
+            Fixture.Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "grid-b.test", "NAME", "fullname");
             frmBrowser w = OpenWindow();
             try
             {
@@ -92,23 +74,23 @@ namespace MiroVan.Tests
             ArrayList lines = new ArrayList();
             using (LocalServer srv = new LocalServer(r => "Results 1 - 10 of about <b>1,234</b> linking to " + r.Url.Query))
             {
-                KScrap.GBL_SITE_URL = srv.Url + "bl?q={0}";
                 frmBrowser w = OpenWindow();
-                // The progress dialog stays until it is closed; this closes it once the worker
-                // has ended, keeping its lines.
+                // After the login, which reads the stored options
+                KScrap.GBL_SITE_URL = srv.Url + "bl?q={0}";
+                // The progress dialog stays until it is closed; this presses its Close button once
+                // the worker has ended, keeping its lines.
                 Timer t = new Timer();
                 t.Interval = 200;
                 t.Tick += delegate
                 {
+                    Form prog = null;
                     foreach (Form f in Application.OpenForms)
-                        if (f is frmProgress)
-                        {
-                            lines.Clear();
-                            foreach (Control c in f.Controls)
-                                if (c is ListBox) lines.AddRange(((ListBox)c).Items);
-                            f.Close();
-                            break;
-                        }
+                        if (f is frmProgress) prog = f;
+                    if (prog == null) return;
+                    foreach (Control c in prog.Controls)
+                        if (c is ListBox) { lines.Clear(); lines.AddRange(((ListBox)c).Items); }
+                    foreach (Control c in prog.Controls)
+                        if (c.Text == "Close") ((Button)c).PerformClick();
                 };
                 t.Start();
                 try
@@ -118,8 +100,8 @@ namespace MiroVan.Tests
                 }
                 finally { t.Stop(); w.Dispose(); }
             }
-            Assert.Equal(1234, Convert.ToInt32(Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-a.test")));
-            Assert.Equal(1234, Convert.ToInt32(Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-b.test")));
+            Assert.Equal(1234, Convert.ToInt32(Fixture.Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-a.test")));
+            Assert.Equal(1234, Convert.ToInt32(Fixture.Scalar("SELECT GoogleBL FROM KSite WHERE STDOMAIN=?", "batch-b.test")));
             Assert.Contains("batch-b.test: GoogleBL = 1234", lines.ToArray());
             Assert.Contains("=== END OF PROCESS ===", lines.ToArray());
         }
@@ -128,9 +110,9 @@ namespace MiroVan.Tests
         public void AutoSubmitFillsTheSubmitPageFromTheActiveProfileAndRecordsTheSubmission()
         {
             Fixture.Database();
-            Exec("INSERT INTO KProfile (PID, PDesc) VALUES (?,?)", "P_AUTO", "auto-submit test");
-            Exec("INSERT INTO KField (FID, CFNames) VALUES (?,?)", "F_AUTO_NAME", "fullname;your.?name");
-            Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "P_AUTO", "F_AUTO_NAME", "Alice Example");
+            Fixture.Exec("INSERT INTO KProfile (PID, PDesc) VALUES (?,?)", "P_AUTO", "auto-submit test");
+            Fixture.Exec("INSERT INTO KField (FID, CFNames) VALUES (?,?)", "F_AUTO_NAME", "fullname;your.?name");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "P_AUTO", "F_AUTO_NAME", "Alice Example");
             string posted = null;
             using (LocalServer srv = new LocalServer(r =>
             {
@@ -156,7 +138,7 @@ namespace MiroVan.Tests
                 finally { w.Dispose(); }
             }
             Assert.Contains("your_name=Alice Example", Uri.UnescapeDataString(posted.Replace('+', ' ')));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
+            Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
         }
     }
 }

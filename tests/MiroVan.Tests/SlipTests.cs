@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
 using System.Reflection;
 using System.Windows.Forms;
 using Reuse;
@@ -58,7 +57,9 @@ namespace MiroVan.Tests
             using (frmFilter f = new frmFilter())
             {
                 f.Show();
+                Application.DoEvents();
                 DataGrid dg = (DataGrid)f.Controls.Find("dgPreset", true)[0];
+                IntPtr handle = dg.Handle;
                 DataTable t = KBFConn.dataSetKFilter.Tables["KFilter"];
                 t.Clear();
                 foreach (string id in new[] { "A", "B", "C" }) t.Rows.Add(id, id);
@@ -78,13 +79,7 @@ namespace MiroVan.Tests
         public void ScriptListSurvivesRepeatedCall()
         {
             Fixture.Database();
-            KBFConn.ConnOpen();
-            OleDbCommand cmd = new OleDbCommand("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", KBFConn.Conn);
-            cmd.Parameters.AddWithValue("@SCID", "T8");
-            cmd.Parameters.AddWithValue("@PbDomain", "script.test");
-            cmd.Parameters.AddWithValue("@Freq", 1);
-            cmd.ExecuteNonQuery();
-            KBFConn.ConnClose();
+            Fixture.Exec("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", "T8", "script.test", 1);
             Assert.Single(KBFConn.GetKScript("T8"));
             Assert.Single(KBFConn.GetKScript("T8"));
         }
@@ -93,14 +88,12 @@ namespace MiroVan.Tests
         [Fact]
         public void ReportTagHasMonthAnd24Hour()
         {
-            FieldInfo prog = typeof(KInterface).GetField("Prog");
-            Form p = (Form)Activator.CreateInstance(prog.FieldType);
-            IntPtr handle = p.Handle;
-            prog.SetValue(null, p);
+            KInterface.Prog = new frmProgress("Batch Auto-Submit", 10);
+            IntPtr handle = KInterface.Prog.Handle;
             int stop;
             string path = KBFTurtles.Tool_BatchSiteSubmit(0, 0, out stop);
-            prog.SetValue(null, null);
-            p.Dispose();
+            KInterface.Prog.Dispose();
+            KInterface.Prog = null;
             Assert.Matches("SiteSubmit_" + DateTime.Now.ToString("yyMMdd_HH") + @"\d\d\.html$", path);
         }
     }
