@@ -9,9 +9,8 @@ using System.Threading;
 namespace MiroVan.Tests
 {
     /// <summary>
-    /// Copies the databases the build made (src/bin/Debug/net48/Data and Backup) into a fresh
-    /// temporary folder once per test run and points the program's DatabaseDir at it, before
-    /// anything touches KBFConn.
+    /// Copies the databases the build made into a fresh temporary folder once per test run and
+    /// points the program's DatabaseDir at it, before anything touches KBFConn.
     /// </summary>
     public static class Fixture
     {
@@ -20,18 +19,18 @@ namespace MiroVan.Tests
         public static void Database()
         {
             if (Dir != null) return;
-            string built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "src", "bin", "Debug", "net48"));
+            // The build makes the files in obj/ and copies them beside the exe, where a run of the
+            // program may change them; the copies in obj/ stay as built.
+            string src = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "..", "..", "src"));
+            string built = Path.Combine(src, "obj", "Debug", "net48", "Data");
             Dir = Path.Combine(Path.GetTempPath(), "mirovan-test-" + Guid.NewGuid().ToString("N"));
-            foreach (string sub in new[] { "Data", "Backup", "Layout" })
-            {
-                string from = Path.Combine(built, sub);
+            foreach (string sub in new[] { "Data", "Backup", "Temp", "Layout" })
                 Directory.CreateDirectory(Path.Combine(Dir, sub));
-                if (!Directory.Exists(from)) continue;
-                foreach (string f in Directory.GetFiles(from))
-                    File.Copy(f, Path.Combine(Dir, sub, Path.GetFileName(f)));
-            }
-            Directory.CreateDirectory(Path.Combine(Dir, "Temp"));
+            foreach (string f in Directory.GetFiles(built, "*.mdb"))
+                File.Copy(f, Path.Combine(Dir, f.EndsWith("KBFUser.mdb") ? "Backup" : "Data", Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(Path.Combine(src, "Layout")))
+                File.Copy(f, Path.Combine(Dir, "Layout", Path.GetFileName(f)));
             KBFMisc.Config.DatabaseDir = Dir;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
 using Reuse;
@@ -60,7 +59,9 @@ namespace MiroVan.Tests
         {
             Db();
             DataSet ds = new DataSet();
-            new OleDbDataAdapter("SELECT * FROM KSite", KBFConn.Conn).Fill(ds, "KSite");
+            KBFConn.dadKSite.SelectCommand.CommandText = "SELECT * FROM KSite";
+            KBFConn.dadKSite.SelectCommand.Parameters.Clear();
+            KBFConn.dadKSite.Fill(ds, "KSite");
             DataRow dr = ds.Tables["KSite"].NewRow();
             dr["STDOMAIN"] = "update.test";
             ds.Tables["KSite"].Rows.Add(dr);
@@ -89,11 +90,7 @@ namespace MiroVan.Tests
         public void XmlExportImportsBackUpdatingByKeyAndInsertingNewKeys()
         {
             Db();
-            OleDbCommand cmd = new OleDbCommand("INSERT INTO KCust (CUSTID, City) VALUES (?,?)", KBFConn.ConnOpen());
-            cmd.Parameters.AddWithValue("@CUSTID", "C1");
-            cmd.Parameters.AddWithValue("@City", "Old");
-            cmd.ExecuteNonQuery();
-            KBFConn.ConnClose();
+            Fixture.Exec("INSERT INTO KCust (CUSTID, City) VALUES (?,?)", "C1", "Old");
 
             string file = Path.Combine(Fixture.Dir, "Temp", "cust.com.xml");
             KXml.SingleTable2XML(KBFConn.Conn, "SELECT * FROM KCust WHERE CUSTID='C1'", "KCust", file);
@@ -110,14 +107,14 @@ namespace MiroVan.Tests
         public void UpdateDataSavesAddedAndChangedRowsStampingLastChanged()
         {
             Db();
-            OleDbCommand cmd = new OleDbCommand("INSERT INTO KSite (STDOMAIN) VALUES (?)", KBFConn.ConnOpen());
-            cmd.Parameters.AddWithValue("@STDOMAIN", "changed.test");
-            cmd.ExecuteNonQuery();
-            KBFConn.ConnClose();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "changed.test");
 
             DataSet ds = new DataSet();
-            OleDbDataAdapter site = new OleDbDataAdapter("SELECT * FROM KSite", KBFConn.Conn);
-            OleDbDataAdapter cust = new OleDbDataAdapter("SELECT * FROM KCust", KBFConn.Conn);
+            var site = KBFConn.dadKSite;
+            var cust = KBFConn.dadKCust;
+            site.SelectCommand.CommandText = "SELECT * FROM KSite";
+            site.SelectCommand.Parameters.Clear();
+            cust.SelectCommand.CommandText = "SELECT * FROM KCust";
             site.Fill(ds, "KSite");
             cust.Fill(ds, "KCust");
             DataTable t = ds.Tables["KSite"];
@@ -134,10 +131,8 @@ namespace MiroVan.Tests
             Assert.Equal(DataRowState.Added, c.RowState);
             KData.UpdateData(cust, ds, false, 1, false);
 
-            DataTable back = new DataTable();
-            new OleDbDataAdapter("SELECT * FROM KSite WHERE STDOMAIN IN ('changed.test','added.test') AND LastChanged IS NOT NULL", KBFConn.Conn).Fill(back);
-            Assert.Equal(2, back.Rows.Count);
-            Assert.Equal("note", back.Select("STDOMAIN='changed.test'")[0]["SiteNote"]);
+            Assert.Equal("2", KData.XScaler("SELECT Count(*) FROM KSite WHERE STDOMAIN IN ('changed.test','added.test') AND LastChanged IS NOT NULL", ""));
+            Assert.Equal("note", KData.GetFld("KSite", "SiteNote", "STDOMAIN", "changed.test"));
             Assert.Equal("CX", KData.XScaler("SELECT CUSTID FROM KCust WHERE CUSTID='CX'", ""));
         }
 
@@ -146,7 +141,7 @@ namespace MiroVan.Tests
         {
             Db();
             KPrompt.Silent();
-            if (KBFMisc.AppWindow == null) KBFMisc.AppWindow = new frmBrowser();
+            KBFMisc.AppWindow = new frmBrowser();
             KBFConn.CurDomain = "signin.test";
             KBFConn.fCur.CurUser = "ADMIN";
             KBFConn.UpdateLoginInfo("signin.test", "me", "s3cret Pw!", "http://signin.test/login", 2);
