@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Reuse;
@@ -11,6 +12,113 @@ namespace MiroVan.Tests
     /// <summary>Issue 8: slips in the first commit's code, one test per mended rule.</summary>
     public class SlipTests
     {
+        static void Exec(string sql, params object[] values)
+        {
+            KBFConn.ConnOpen();
+            OleDbCommand cmd = new OleDbCommand(sql, KBFConn.Conn);
+            foreach (object v in values) cmd.Parameters.AddWithValue("@p", v);
+            cmd.ExecuteNonQuery();
+            KBFConn.ConnClose();
+        }
+
+        static void Login()
+        {
+            KBFConn.fCur.CurUser = "ADMIN";
+            KBFConn.fCur.GetUserData();
+        }
+
+        // The main window, as KEntry starts it after a login, with the given site made current
+        // the way the batch jobs do it.
+        static frmBrowser Window(string domain)
+        {
+            Login();
+            KBFConn.fCur.CurIsProfScope = false;
+            if (KBFMisc.AppWindow == null)
+            {
+                KBFMisc.AppWindow = new frmBrowser();
+                KBFMisc.AppWindow.Show();
+            }
+            KBFConn.RefillSiteList(KBFMisc.AppWindow.lstSite, false);
+            KBFMisc.m_DelegateSiteUrl(KBFMisc.AppWindow.lstSite.FindStringExact(domain));
+            return KBFMisc.AppWindow;
+        }
+
+        static void ClickOk(Control c)
+        {
+            foreach (Control x in c.Controls)
+                if (x is Button && x.Text == "OK") ((Button)x).PerformClick(); else ClickOk(x);
+        }
+
+        // The submission dialog shows the row's status, and OK keeps the edits.
+        [Fact]
+        public void SubmissionDialogShowsStatusAndKeepsEdits()
+        {
+            Fixture.Database();
+            Exec("INSERT INTO KStatus (Status, StDesc) VALUES (?,?)", "ZZ", "Zz slip status");
+            Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "sub.slip.test");
+            Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "sub.slip.test", "PX", DateTime.Today, "ZZ");
+            frmBrowser w = Window("sub.slip.test");
+            using (frmSubmission s = new frmSubmission())
+            {
+                s.Show();
+                Assert.Equal("ZZ", ((ComboBox)s.Controls.Find("cmbStatus", true)[0]).SelectedValue);
+                s.Controls.Find("txtSubNote", true)[0].Text = "slip note";
+                ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            Assert.Equal("ZZ", w.SubmitRow()["Status"]);
+            Assert.Equal("slip note", w.SubmitRow()["SubNote"]);
+        }
+
+        // OK in the site dialog keeps the edits of a site that has no category.
+        [Fact]
+        public void SiteDialogKeepsEditsWithoutCategory()
+        {
+            Fixture.Database();
+            Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "site.slip.test");
+            frmBrowser w = Window("site.slip.test");
+            using (frmSite s = new frmSite())
+            {
+                s.Show();
+                s.Controls.Find("txtGooglePR", true)[0].Text = "4";
+                ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            Assert.Equal(4.0, Convert.ToDouble(w.SiteRow()["GooglePR"]));
+        }
+
+        // The fill colour chosen for a profile is saved with it.
+        [Fact]
+        public void ProfileColourIsSaved()
+        {
+            Fixture.Database();
+            Exec("INSERT INTO KProfile (PID) VALUES (?)", "SLIP8");
+            Login();
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                string pid = c.Controls.Find("lstKey", true)[0].Text;
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((ColorDialog)typeof(frmConfigure).GetField("colorDialog1", hidden).GetValue(c)).Color = Color.Red;
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += delegate
+                {
+                    Form d = null;
+                    foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
+                    if (d != null) { t.Stop(); ClickOk(d); }
+                };
+                t.Start();
+                typeof(frmConfigure).GetMethod("lblColor_Click", hidden).Invoke(c, new object[] { null, EventArgs.Empty });
+                ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
+                KBFConn.ConnOpen();
+                OleDbCommand cmd = new OleDbCommand("SELECT FillColor FROM KProfile WHERE PID=?", KBFConn.Conn);
+                cmd.Parameters.AddWithValue("@PID", pid);
+                OleDbDataReader r = cmd.ExecuteReader();
+                r.Read();
+                string saved = Convert.ToString(r.GetValue(0));
+                r.Close();
+                KBFConn.ConnClose();
+                Assert.Equal(Convert.ToString(KInterface.Color2Tag(Color.Red)), saved);
+            }
+        }
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
         [Fact]
         public void OptionsSaveKeepsEmailPattern()
@@ -78,13 +186,7 @@ namespace MiroVan.Tests
         public void ScriptListSurvivesRepeatedCall()
         {
             Fixture.Database();
-            KBFConn.ConnOpen();
-            OleDbCommand cmd = new OleDbCommand("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", KBFConn.Conn);
-            cmd.Parameters.AddWithValue("@SCID", "T8");
-            cmd.Parameters.AddWithValue("@PbDomain", "script.test");
-            cmd.Parameters.AddWithValue("@Freq", 1);
-            cmd.ExecuteNonQuery();
-            KBFConn.ConnClose();
+            Exec("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", "T8", "script.test", 1);
             Assert.Single(KBFConn.GetKScript("T8"));
             Assert.Single(KBFConn.GetKScript("T8"));
         }
