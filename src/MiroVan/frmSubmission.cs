@@ -184,7 +184,7 @@ namespace MiroVan
 		}
 
 		/// <summary>
-		/// Copies each editable control back into the same row that ShowData reads, converting by column
+		/// Copies each editable control back into the row that ShowData reads, converting by column
 		/// type. Fields are written one at a time, so when a conversion throws, the columns before
 		/// it already hold the new values.
 		/// </summary>
