@@ -10,6 +10,61 @@ namespace MiroVan.Tests
     /// <summary>Issue 8: slips in the first commit's code, one test per mended rule.</summary>
     public class SlipTests
     {
+        static void Login()
+        {
+            KBFConn.fCur.CurUser = "ADMIN";
+            KBFConn.fCur.GetUserData();
+        }
+
+        // The main window, as KEntry starts it after a login, with the given site made current
+        // the way the batch jobs do it.
+        static frmBrowser Window(string domain)
+        {
+            Login();
+            KBFConn.fCur.CurIsProfScope = false;
+            KBFMisc.AppWindow = new frmBrowser();
+            KBFMisc.AppWindow.Show();
+            KBFConn.RefillSiteList(KBFMisc.AppWindow.lstSite, false);
+            KBFMisc.m_DelegateSiteUrl(KBFMisc.AppWindow.lstSite.FindStringExact(domain));
+            return KBFMisc.AppWindow;
+        }
+
+        // The submission dialog shows the row's status, and OK keeps the edits.
+        [Fact]
+        public void SubmissionDialogShowsStatusAndKeepsEdits()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KStatus (Status, StDesc) VALUES (?,?)", "ZZ", "Zz slip status");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "sub.slip.test");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "sub.slip.test", "PX", DateTime.Today, "ZZ");
+            frmBrowser w = Window("sub.slip.test");
+            using (frmSubmission s = new frmSubmission())
+            {
+                s.Show();
+                Assert.Equal("ZZ", ((ComboBox)s.Controls.Find("cmbStatus", true)[0]).SelectedValue);
+                s.Controls.Find("txtSubNote", true)[0].Text = "slip note";
+                ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            Assert.Equal("ZZ", w.SubmitRow()["Status"]);
+            Assert.Equal("slip note", w.SubmitRow()["SubNote"]);
+        }
+
+        // OK in the site dialog keeps the edits of a site that has no category.
+        [Fact]
+        public void SiteDialogKeepsEditsWithoutCategory()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "site.slip.test");
+            frmBrowser w = Window("site.slip.test");
+            using (frmSite s = new frmSite())
+            {
+                s.Show();
+                s.Controls.Find("txtGooglePR", true)[0].Text = "4";
+                ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            Assert.Equal(4.0, Convert.ToDouble(w.SiteRow()["GooglePR"]));
+        }
+
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
         [Fact]
         public void OptionsSaveKeepsEmailPattern()
