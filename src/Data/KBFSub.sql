@@ -106,3 +106,8 @@ INSERT INTO KStatus VALUES ('W', 'Waiting', 1);
 INSERT INTO KScope VALUES ('REG', 'Registration', 1);
 INSERT INTO KField (FID, CFNames, FLabel, IsFactory) VALUES ('si_UserID', 'log;user', 'Sign-in User ID', 1);
 INSERT INTO KField (FID, CFNames, FLabel, IsFactory) VALUES ('si_Password', 'pass;pwd;secret', 'Sign-in Password', 1);
+-- A starter profile in a starter project: the Configure dialog binds its field and profile lists
+-- through the KProfile and KProject relations, which Mono can only do while each table has a row.
+INSERT INTO KProfile (PID, PDesc, IsFactory) VALUES ('DEFAULT', 'Starter profile', 1);
+INSERT INTO KProject (PRJID, PrjTitle, IsFactory) VALUES ('DEFAULT', 'Starter project', 1);
+INSERT INTO KPProfs (PRJID, PID, IsFactory) VALUES ('DEFAULT', 'DEFAULT', 1);

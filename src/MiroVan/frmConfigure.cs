@@ -69,6 +69,8 @@ namespace MiroVan
 		private System.Windows.Forms.Label label9;
 		private System.Windows.Forms.CheckedListBox clstFID;
 		private System.Windows.Forms.CheckedListBox clstPFID;
+		// The manager each list bound by BindList follows
+		private System.Collections.Hashtable listManagers = new System.Collections.Hashtable();
 		private System.Windows.Forms.TextBox txtPFValue;
 		private System.Windows.Forms.TextBox txtClass;
 		private System.Windows.Forms.Label label10;
@@ -234,9 +236,7 @@ namespace MiroVan
 			// Binding through the relation path shows only the KPField rows of the KProfile row
 			// current in lstKey. Both paths start at KProfile in the same DataSet and so share one
 			// position.
-			clstPFID.DataSource = dsProfiles;
-            clstPFID.DisplayMember = "KProfile.KProfileKPField.FID";
-            clstPFID.ValueMember= "KProfile.KProfileKPField.FID";
+			BindList(clstPFID, dsProfiles, "KProfile.KProfileKPField.FID", "KProfile.KProfileKPField.FID");
 			if(firsttime) 
 			{
 				txtPFValue.DataBindings.Add (new Binding ("Text", 
@@ -306,9 +306,7 @@ namespace MiroVan
 					dsProjects, "KProject.SCID"));
 			}
 
-			clstPPID.DataSource = dsProjects;
-            clstPPID.DisplayMember = "KProject.KProjectKPProfs.PID";
-            clstPPID.ValueMember= "KProject.KProjectKPProfs.PID";
+			BindList(clstPPID, dsProjects, "KProject.KProjectKPProfs.PID", "KProject.KProjectKPProfs.PID");
 
 			// Restores the key that is active elsewhere in the application, then SetCurProfile
 			// rebuilds the available lists for it. IncludeList2 runs on every tab, so the project
@@ -1737,9 +1735,7 @@ namespace MiroVan
 			{
 				case "tpProfiles" :
 				{
-					lstKey.DataSource    = dsProfiles;
-					lstKey.DisplayMember = "KProfile.PID";
-					lstKey.ValueMember   = "KProfile.PID";
+					BindList(lstKey, dsProfiles, "KProfile.PID", "KProfile.PID");
 					// Called directly with null arguments so the value-picker link matches the
 					// field selected in the newly bound list; the handler ignores its arguments.
 					this.clstPFID_SelectedIndexChanged (null, null);
@@ -1747,46 +1743,34 @@ namespace MiroVan
 				}
 				case "tpPurposes" :
 				{
-					lstKey.DataSource    = dsCategories;
-					lstKey.DisplayMember = "KSClass.CID";
-					lstKey.ValueMember   = "KSClass.CID";
+					BindList(lstKey, dsCategories, "KSClass.CID", "KSClass.CID");
 					break;
 				}
 				case "tpFields" :
 				{
-					lstKey.DataSource    = dsFields;
-					lstKey.DisplayMember = "KField.FID";
-					lstKey.ValueMember   = "KField.FID";
+					BindList(lstKey, dsFields, "KField.FID", "KField.FID");
 					break;
 				}
 				case "tpStatuses" :
 				{
-					lstKey.DataSource    = dsStatuses;
-					lstKey.DisplayMember = "KStatus.STATUS";
-					lstKey.ValueMember   = "KStatus.STATUS";
+					BindList(lstKey, dsStatuses, "KStatus.STATUS", "KStatus.STATUS");
 					break;
 				}
 				case "tpScopes" :
 				{
-					lstKey.DataSource    = dsScopes;
-					lstKey.DisplayMember = "KScope.SCID";
 					// For scopes the list shows SCID, but its SelectedValue is the Scope
 					// description.
-					lstKey.ValueMember   = "KScope.Scope";
+					BindList(lstKey, dsScopes, "KScope.SCID", "KScope.Scope");
 					break;
 				}
 				case "tpCustomers" :
 				{
-					lstKey.DataSource    = dsCustomers;
-					lstKey.DisplayMember = "KCust.CUSTID";
-					lstKey.ValueMember   = "KCust.CUSTID";
+					BindList(lstKey, dsCustomers, "KCust.CUSTID", "KCust.CUSTID");
 					break;
 				}
 				case "tpProjects" :
 				{
-					lstKey.DataSource    = dsProjects;
-					lstKey.DisplayMember = "KProject.PRJID";
-					lstKey.ValueMember   = "KProject.PRJID";
+					BindList(lstKey, dsProjects, "KProject.PRJID", "KProject.PRJID");
 					this.clstPPID_SelectedIndexChanged (null, null);
 					break;
 				}
@@ -2575,6 +2559,39 @@ namespace MiroVan
 		/// is its ListFID, or the field itself when ListFID is empty, so a field F1 with no ListFID
 		/// uses F1.
 		/// </summary>
+		/// <summary>
+		/// Binds a list to a data member path such as "KProfile.PID" or
+		/// "KProfile.KProfileKPField.FID" as list controls do on .NET: it shows the rows of the
+		/// manager that the controls bound through the same path follow, and choosing an item
+		/// moves that manager. Mono's list controls take no such path, so the list is given that
+		/// manager's rows, and given them anew when a relation's manager turns to another parent
+		/// row.
+		/// </summary>
+		private void BindList(ListBox lst, DataSet ds, string display, string value)
+		{
+			string path = display.Substring(0, display.LastIndexOf('.'));
+			CurrencyManager cm = (CurrencyManager)BindingContext[ds, path];
+			EventHandler bind = delegate
+			{
+				if (listManagers[lst] != cm || lst.DataSource == cm.List) return;
+				lst.DataSource = cm.List;
+				lst.DisplayMember = display.Substring(path.Length + 1);
+				lst.ValueMember = value.Substring(path.Length + 1);
+			};
+			if (!listManagers.ContainsKey(lst))
+				lst.SelectedIndexChanged += new EventHandler(BoundList_SelectedIndexChanged);
+			if (!listManagers.ContainsValue(cm))
+				cm.ItemChanged += delegate { bind(null, null); };
+			listManagers[lst] = cm;
+			bind(null, null);
+		}
+
+		private void BoundList_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			int i = ((ListBox)sender).SelectedIndex;
+			if (i > -1) ((CurrencyManager)listManagers[sender]).Position = i;
+		}
+
 		private void clstPFID_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Quotes are doubled so the identifier can sit inside the quoted SQL literal.

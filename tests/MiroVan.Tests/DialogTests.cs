@@ -87,5 +87,33 @@ namespace MiroVan.Tests
             Assert.True(saved == DialogResult.OK && picked == DialogResult.OK, msgs);
             Assert.Equal("Red~Blue", Clipboard.GetDataObject().GetData(DataFormats.Text));
         }
+
+        [Fact]
+        public void ConfigureListsTheFieldsOfTheChosenProfile()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "CFG_A");
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "CFG_B");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "CFG_A", "si_UserID", "alice");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "CFG_A", "si_Password", "pw");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "CFG_B", "si_UserID", "bob");
+            KBFConn.fCur.ActivePID = "CFG_A";
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                ListBox keys = (ListBox)Find(c, "lstKey");
+                CheckedListBox fields = (CheckedListBox)Find(c, "clstPFID");
+                Assert.Equal("CFG_A", keys.Text);
+                Assert.Equal(2, fields.Items.Count);
+                fields.SelectedIndex = fields.FindStringExact("si_UserID");
+                Assert.Equal("alice", Find(c, "txtPFValue").Text);
+
+                keys.SelectedIndex = keys.FindStringExact("CFG_B");
+                Application.DoEvents();
+                Assert.Equal(1, fields.Items.Count);
+                Assert.Equal("si_UserID", fields.GetItemText(fields.Items[0]));
+                Assert.Equal("bob", Find(c, "txtPFValue").Text);
+            }
+        }
     }
 }

@@ -31,7 +31,9 @@ namespace MiroVan.Tests
                 File.Copy(f, Path.Combine(Dir, f.EndsWith("KBFUser.mdb") ? "Backup" : "Data", Path.GetFileName(f)));
             foreach (string f in Directory.GetFiles(Path.Combine(src, "Layout")))
                 File.Copy(f, Path.Combine(Dir, "Layout", Path.GetFileName(f)));
+            // Logins read the settings file again, so the folder is written there too.
             KBFMisc.Config.DatabaseDir = Dir;
+            KBFMisc.Config.WriteKeysToConfig();
         }
 
         /// <summary>

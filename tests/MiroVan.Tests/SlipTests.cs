@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Reuse;
@@ -27,6 +28,12 @@ namespace MiroVan.Tests
             KBFConn.RefillSiteList(KBFMisc.AppWindow.lstSite, false);
             KBFMisc.m_DelegateSiteUrl(KBFMisc.AppWindow.lstSite.FindStringExact(domain));
             return KBFMisc.AppWindow;
+        }
+
+        static void ClickOk(Control c)
+        {
+            foreach (Control x in c.Controls)
+                if (x is Button && x.Text == "OK") ((Button)x).PerformClick(); else ClickOk(x);
         }
 
         // The submission dialog shows the row's status, and OK keeps the edits.
@@ -63,6 +70,35 @@ namespace MiroVan.Tests
                 ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
             }
             Assert.Equal(4.0, Convert.ToDouble(w.SiteRow()["GooglePR"]));
+            w.btnUndo_Click(null, null);
+        }
+
+        // The fill colour chosen for a profile is saved with it.
+        [Fact]
+        public void ProfileColourIsSaved()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "SLIP8");
+            Login();
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                string pid = c.Controls.Find("lstKey", true)[0].Text;
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((ColorDialog)typeof(frmConfigure).GetField("colorDialog1", hidden).GetValue(c)).Color = Color.Red;
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += delegate
+                {
+                    Form d = null;
+                    foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
+                    if (d != null) { t.Stop(); ClickOk(d); }
+                };
+                t.Start();
+                typeof(frmConfigure).GetMethod("lblColor_Click", hidden).Invoke(c, new object[] { null, EventArgs.Empty });
+                ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
+                string saved = Convert.ToString(Fixture.Scalar("SELECT FillColor FROM KProfile WHERE PID=?", pid));
+                Assert.Equal(Convert.ToString(KInterface.Color2Tag(Color.Red)), saved);
+            }
         }
 
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
