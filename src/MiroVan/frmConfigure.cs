@@ -2564,8 +2564,8 @@ namespace MiroVan
 		/// "KProfile.KProfileKPField.FID" as list controls do on .NET: it shows the rows of the
 		/// manager that the controls bound through the same path follow, and choosing an item
 		/// moves that manager. Mono's list controls take no such path, so the list is given that
-		/// manager's rows, and given them anew when a relation's manager turns to another parent
-		/// row.
+		/// manager's rows on each call, and given them anew when a relation's manager turns to
+		/// another parent row.
 		/// </summary>
 		private void BindList(ListBox lst, DataSet ds, string display, string value)
 		{
@@ -2583,6 +2583,8 @@ namespace MiroVan
 			if (!listManagers.ContainsValue(cm))
 				cm.ItemChanged += delegate { bind(null, null); };
 			listManagers[lst] = cm;
+			// A list given the same rows again would keep the rows of before a reload.
+			lst.DataSource = null;
 			bind(null, null);
 		}
 

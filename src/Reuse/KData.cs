@@ -1,9 +1,10 @@
 /*
  * Database helpers over OLE DB. ConnOpen and ConnClose open and close a shared connection, and the
  * connection last passed to ConnOpen is remembered as the default one that XScaler, GetFld and
- * CopyRow query. UpdateData writes one table of a DataSet back through commands built from
- * "SELECT * FROM <table>", whatever the adapter's own select text is. RefreshLinks and CompactDB
- * go through ADOX and JRO.
+ * CopyRow query. XScaler and GetFld leave it open when they find it open, since they may run in an
+ * event raised while an adapter reads on it. UpdateData writes one table of a DataSet back through
+ * commands built from "SELECT * FROM <table>", whatever the adapter's own select text is.
+ * RefreshLinks and CompactDB go through ADOX and JRO.
  */
 namespace Reuse
 {
@@ -57,6 +58,7 @@ namespace Reuse
         public static string XScaler(string sql, string def, bool quiet)
         {
             string result = def;
+            bool opened = Conn != null && Conn.State == ConnectionState.Closed;
             try
             {
                 OleDbCommand cmd = new OleDbCommand(sql, ConnOpen(Conn));
@@ -71,7 +73,7 @@ namespace Reuse
             }
             finally
             {
-                if (Conn != null) ConnClose(Conn);
+                if (opened) ConnClose(Conn);
             }
             return result;
         }
@@ -81,6 +83,7 @@ namespace Reuse
         /// </summary>
         public static object GetFld(string table, string field, string keyField, string key)
         {
+            bool opened = Conn.State == ConnectionState.Closed;
             OleDbCommand cmd = new OleDbCommand("SELECT [" + field + "] FROM [" + table +
                 "] WHERE [" + keyField + "]=?", ConnOpen(Conn));
             cmd.Parameters.AddWithValue("@" + keyField, key ?? "");
@@ -91,7 +94,7 @@ namespace Reuse
             }
             finally
             {
-                ConnClose(Conn);
+                if (opened) ConnClose(Conn);
             }
         }
 

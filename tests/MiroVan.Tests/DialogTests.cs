@@ -108,6 +108,14 @@ namespace MiroVan.Tests
                 fields.SelectedIndex = fields.FindStringExact("si_UserID");
                 Assert.Equal("alice", Find(c, "txtPFValue").Text);
 
+                // Saving reloads every table; the lists then show the reloaded rows.
+                Find(c, "txtPFValue").Text = "carol";
+                Find(c, "txtPFValue").DataBindings[0].WriteValue();
+                Click(c, "btnUpd");
+                Assert.Equal("carol", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "CFG_A", "si_UserID"));
+                foreach (object o in keys.Items) keys.GetItemText(o);
+                Assert.Equal(2, fields.Items.Count);
+
                 keys.SelectedIndex = keys.FindStringExact("CFG_B");
                 Application.DoEvents();
                 Assert.Equal(1, fields.Items.Count);
