@@ -387,8 +387,9 @@ namespace MiroVan
 				// Items to be changed while a data source is set.
 				combo.DataSource = null;
 				combo.Items.Clear();
-				combo.DataSource = dsRef.Tables[strTable];
+				// Named before the rows come, so the change events they raise read display text
 				combo.DisplayMember = strDisplayField;
+				combo.DataSource = dsRef.Tables[strTable];
 				if (strValueField != "")
 					combo.ValueMember = strValueField;
 			}

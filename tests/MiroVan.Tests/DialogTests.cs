@@ -123,5 +123,18 @@ namespace MiroVan.Tests
                 Assert.Equal("bob", Find(c, "txtPFValue").Text);
             }
         }
+
+        [Fact]
+        public void FilterDialogShowsTheChoicesOfTheCurrentFilter()
+        {
+            Fixture.Database();
+            KBFConn.fCur.CurFree = "(Known)";
+            using (frmFilter f = new frmFilter())
+            {
+                f.Show();
+                Assert.Equal("(Known)", Find(f, "cmbFree").Text);
+                Assert.Equal("(Any)", Find(f, "cmbPaid").Text);
+            }
+        }
     }
 }
