@@ -101,6 +101,45 @@ namespace MiroVan.Tests
             }
         }
 
+        // Import Configuration writes back the project profiles that Export Configuration wrote.
+        [Fact]
+        public void ConfigurationImportRestoresProjectProfiles()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "IMP_A");
+            Fixture.Exec("INSERT INTO KProject (PRJID) VALUES (?)", "IMP_P");
+            Fixture.Exec("INSERT INTO KPProfs (PRJID, PID) VALUES (?,?)", "IMP_P", "IMP_A");
+            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "slip3.cfg.xml");
+            // Answers the file dialog with the file, and any question with Yes.
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += delegate
+            {
+                Form d = null;
+                foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
+                if (d == null) return;
+                foreach (Control x in d.Controls)
+                    if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
+                foreach (Control x in d.Controls)
+                    if (x is Button && (x.Text == "Save" || x.Text == "Yes" || x.Text == "OK"))
+                    {
+                        // Clicked after this tick, so the timer ticks on in the dialog it opens
+                        Button b = (Button)x;
+                        d.BeginInvoke((MethodInvoker)delegate { b.PerformClick(); });
+                        break;
+                    }
+            };
+            t.Start();
+            using (frmDatabase db = new frmDatabase())
+            {
+                db.Show();
+                ((Button)db.Controls.Find("btnExportConf", true)[0]).PerformClick();
+                Fixture.Exec("DELETE FROM KPProfs WHERE PRJID=?", "IMP_P");
+                ((Button)db.Controls.Find("btnImportConf", true)[0]).PerformClick();
+            }
+            t.Stop();
+            Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KPProfs WHERE PRJID=? AND PID=?", "IMP_P", "IMP_A")));
+        }
+
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
         [Fact]
         public void OptionsSaveKeepsEmailPattern()
