@@ -99,7 +99,8 @@ namespace Reuse
         }
 
         /// <summary>
-        /// Copies every row of table whose keyField is from to new rows with keyField to
+        /// Copies every row of table whose keyField is from to new rows with keyField to; a copy
+        /// is the user's row, so its IsFactory, where the table has one, is false
         /// </summary>
         public static void CopyRow(string table, string keyField, string from, string to)
         {
@@ -122,7 +123,8 @@ namespace Reuse
                     OleDbCommand cmd = new OleDbCommand("INSERT INTO [" + table + "] (" + cols + ") VALUES (" + vals + ")", Conn);
                     foreach (DataColumn c in t.Columns)
                         cmd.Parameters.AddWithValue("@" + c.ColumnName,
-                            c.ColumnName.ToUpper() == keyField.ToUpper() ? to : dr[c]);
+                            c.ColumnName.ToUpper() == keyField.ToUpper() ? to :
+                            c.ColumnName.ToUpper() == "ISFACTORY" ? (object)false : dr[c]);
                     cmd.ExecuteNonQuery();
                 }
             }

@@ -1,5 +1,6 @@
-// Stand-in for the AWIS traffic-rank client: asks the rank service at UrlInfo.ServiceUrl (a setting) for a site's rank and thumbnail.
+// Stand-in for the AWIS traffic-rank client: asks the rank service at UrlInfo.ServiceUrl, or else at the RankServiceUrl appSetting of the exe's .config, for a site's rank and thumbnail.
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 
@@ -10,7 +11,7 @@ namespace AWIS
         /// <summary>
         /// Address of the rank service. It answers "?action=rank&amp;url=domain" with the rank as
         /// text and "?action=thumb&amp;url=domain" with the address of the site's thumbnail image.
-        /// Empty when no service is set up.
+        /// When empty, the RankServiceUrl key of the exe's .config appSettings is asked for.
         /// </summary>
         public static string ServiceUrl = "";
 
@@ -32,9 +33,16 @@ namespace AWIS
 
         private static string Ask(string action, string domain)
         {
-            if (ServiceUrl == "")
+            string service = ServiceUrl;
+            if (service == "")
+            {
+                KeyValueConfigurationElement key = ConfigurationManager.OpenExeConfiguration(
+                    ConfigurationUserLevel.None).AppSettings.Settings["RankServiceUrl"];
+                service = key == null ? "" : key.Value;
+            }
+            if (service == "")
                 throw new InvalidOperationException("No rank service is set up");
-            string url = ServiceUrl + (ServiceUrl.IndexOf('?') < 0 ? "?" : "&") +
+            string url = service + (service.IndexOf('?') < 0 ? "?" : "&") +
                 "action=" + action + "&url=" + Uri.EscapeDataString(domain);
             using (WebClient wc = new WebClient())
                 return wc.DownloadString(url);
