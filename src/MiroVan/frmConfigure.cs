@@ -1790,7 +1790,10 @@ namespace MiroVan
                 GetSelection (out ki, out fi, out pi); //use selected index later
 				// Moving each selection away and back commits edits still pending in the bound
 				// controls to their rows, so they are included in the writes below.
+				// A list of one row cannot move, so each bound table's current edit is ended too.
 				MoveSelection();
+				foreach (Control c in new Control[] {txtPFValue, txtPDesc, txtFLabel, txtClass, txtStDesc, txtScDesc, txtCustomer, txtPrjTitle})
+					c.DataBindings[0].BindingManagerBase.EndCurrentEdit();
 				// In both related pairs the child table (KPField, KPProfs) is written before its
 				// parent.
 				KBFConn.UpdateData (KBFConn.dadKPField, dsProfiles, false, 1, true);
@@ -2366,7 +2369,8 @@ namespace MiroVan
 		/// Changing the selection of a bound list changes the binding position, which ends the edit
 		/// of the current row so typed values reach the DataSet; the selection is then set back.
 		/// With 5 items and index 2 selected, the selection goes to 3 and back to 2. With index 4,
-		/// the last, it goes to 3 and back. With a single item it goes to -1 and back to 0.
+		/// the last, it goes to 3 and back. With a single item it goes to -1 and back to 0, which
+		/// moves no position, so btnUpd_Click also ends the edit of each bound table.
 		/// </summary>
 		private void MoveSelection()
 		{
@@ -2550,6 +2554,8 @@ namespace MiroVan
 				IDataObject  x = Clipboard.GetDataObject ();
 				string  s = x.GetData (DataFormats.Text).ToString();
 				txtPFValue.SelectedText = txtPFValue.SelectedText + s;
+				// The box never had the focus, so its binding is written here, as for the colour.
+				txtPFValue.DataBindings["Text"].WriteValue();
 			}
 		}
 		

@@ -1759,7 +1759,6 @@ public class frmSite : System.Windows.Forms.Form {
 // btnOK
 //
     btnOK.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-    btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
     btnOK.FlatStyle = System.Windows.Forms.FlatStyle.System;
     btnOK.Location = new System.Drawing.Point(145, 360);
     btnOK.Name = "btnOK";
@@ -1849,6 +1848,8 @@ public class frmSite : System.Windows.Forms.Form {
   /// <summary>
   /// The OK path writes the controls into the row before closing. If ReadData throws on bad input,
   /// the Close below is not reached from this handler.
+  /// The button sets no DialogResult: Mono raises Closing as soon as one is set, before this handler
+  /// runs, so a failed OK was never undone. The dialog now stays open after one.
   /// </summary>
   private void btnOK_Click(object sender, System.EventArgs e) {
     ReadData();

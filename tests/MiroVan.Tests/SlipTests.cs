@@ -226,5 +226,86 @@ namespace MiroVan.Tests
             KInterface.Prog = null;
             Assert.Matches("SiteSubmit_" + DateTime.Now.ToString("yyMMdd_HH") + @"\d\d\.html$", path);
         }
+
+        // Issue 13 (5): a value picked from a field's value list is saved with the profile.
+        [Fact]
+        public void PickedFieldValueIsSaved()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KField (FID, HasList) VALUES (?,?)", "si_Pick13", true);
+            Fixture.Exec("INSERT INTO KFieldVals (FID, FValue) VALUES (?,?)", "si_Pick13", "Green");
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "PICK13");
+            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICK13", "si_Pick13");
+            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICK13", "si_UserID");
+            Login();
+            KBFConn.fCur.ActivePID = "PICK13";
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                ListBox fields = (ListBox)c.Controls.Find("clstPFID", true)[0];
+                fields.SelectedIndex = fields.FindStringExact("si_Pick13");
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += delegate
+                {
+                    Form d = null;
+                    foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
+                    if (d == null) return;
+                    t.Stop();
+                    ((ListBox)d.Controls.Find("lstVals", true)[0]).SetSelected(0, true);
+                    ClickOk(d);
+                };
+                t.Start();
+                typeof(frmConfigure).GetMethod("lnkProfValues_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(c, new object[] { null, null });
+                ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
+            }
+            Assert.Equal("Green", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "PICK13", "si_Pick13"));
+        }
+
+        // Issue 13 (6): an edit to the only row of a table, here the one field of a profile, is saved.
+        [Fact]
+        public void EditOfOnlyRowIsSaved()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "ONE13");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "ONE13", "si_UserID", "old");
+            Login();
+            KBFConn.fCur.ActivePID = "ONE13";
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                Control v = c.Controls.Find("txtPFValue", true)[0];
+                v.Text = "new";
+                v.DataBindings[0].WriteValue();     // as leaving the box does
+                ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
+            }
+            Assert.Equal("new", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "ONE13", "si_UserID"));
+        }
+
+        // Issue 13 (7): OK with a bad number in the site dialog leaves the row as it was once the
+        // dialog is closed.
+        [Fact]
+        public void SiteDialogBadNumberLeavesRowAsBefore()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "bad.slip.test");
+            frmBrowser w = Window("bad.slip.test");
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                Form d = null;
+                foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
+                if (d == null) return;
+                t.Stop();
+                ((RadioButton)d.Controls.Find("rbIsFreeSubY", true)[0]).Checked = true;
+                d.Controls.Find("txtAlexaRank", true)[0].Text = "n/a";
+                try { ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick(); }
+                catch (FormatException) { }
+                d.Close();
+            };
+            t.Start();
+            new frmSite().ShowDialog(w);
+            Assert.Equal(DBNull.Value, w.SiteRow()["IsFreeSub"]);
+        }
     }
 }
