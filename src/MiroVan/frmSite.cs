@@ -1849,10 +1849,10 @@ public class frmSite : System.Windows.Forms.Form {
   /// The OK path writes the controls into the row before closing. If ReadData throws on bad input,
   /// the Close below is not reached from this handler.
   /// The button sets no DialogResult: Mono raises Closing as soon as one is set, before this handler
-  /// runs, so a failed OK was never undone. The dialog now stays open after one.
+  /// runs, so a failed OK was never undone. A failed OK closes without the flag, which undoes it.
   /// </summary>
   private void btnOK_Click(object sender, System.EventArgs e) {
-    ReadData();
+    try { ReadData(); } catch { Close(); throw; }
     // Set before Close so frmSite_Closing sees it and does not undo the values just written.
     btnClosing = true;
     Close();

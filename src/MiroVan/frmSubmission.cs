@@ -828,7 +828,6 @@ namespace MiroVan
 			// btnOK
 			// 
 			btnOK.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-			btnOK.DialogResult = DialogResult.OK;
 			btnOK.FlatStyle = FlatStyle.System;
 			btnOK.Location = new System.Drawing.Point(185, 360);
 			btnOK.Name = "btnOK";
@@ -909,16 +908,18 @@ namespace MiroVan
 
 
 		/// <summary>
-		/// btnOK also has DialogResult.OK, so the caller's ShowDialog returns OK once this handler
-		/// has written the values to the row.
+		/// The caller's ShowDialog returns OK once this handler has written the values to the row.
+		/// btnOK has no DialogResult of its own: Mono raises Closing as soon as one is set, before
+		/// this handler runs. A failed ReadData closes without the flag, which undoes it.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			ReadData();		// only update Wnd Data, not to SMC database yet
+			try { ReadData(); } catch { this.Close(); throw; }		// only update Wnd Data, not to SMC database yet
 
 			// Must be set before Close: the Closing handler runs inside Close and would otherwise
 			// undo the values just read.
 			btnClosing = true;	// the window is being closed from OK button or Cancel button, not Window cross
+			DialogResult = DialogResult.OK;
 			this.Close();
 		}
 

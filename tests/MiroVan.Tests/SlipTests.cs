@@ -282,8 +282,7 @@ namespace MiroVan.Tests
             Assert.Equal("new", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "ONE13", "si_UserID"));
         }
 
-        // Issue 13 (7): OK with a bad number in the site dialog leaves the row as it was once the
-        // dialog is closed.
+        // Issue 13 (7): OK with a bad number in the site dialog closes it and leaves the row as it was.
         [Fact]
         public void SiteDialogBadNumberLeavesRowAsBefore()
         {
@@ -301,11 +300,33 @@ namespace MiroVan.Tests
                 d.Controls.Find("txtAlexaRank", true)[0].Text = "n/a";
                 try { ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick(); }
                 catch (FormatException) { }
-                d.Close();
             };
             t.Start();
             new frmSite().ShowDialog(w);
             Assert.Equal(DBNull.Value, w.SiteRow()["IsFreeSub"]);
+        }
+
+        // OK in the submission dialog returns OK and keeps the unsaved edits of another submission.
+        [Fact]
+        public void SubmissionDialogOkKeepsOtherUnsavedEdits()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "two.slip.test");
+            foreach (string pid in new[] { "P1", "P2" })
+                Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "two.slip.test", pid, DateTime.Today);
+            frmBrowser w = Window("two.slip.test");
+            DataTable t = KBFConn.dataSetKSiteSub.Tables["KSubmit"];
+            DataRow other = t.Rows[0] == w.SubmitRow() ? t.Rows[1] : t.Rows[0];
+            other["SubNote"] = "unsaved";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) { timer.Stop(); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); return; }
+            };
+            timer.Start();
+            Assert.Equal(DialogResult.OK, new frmSubmission().ShowDialog(w));
+            Assert.Equal("unsaved", other["SubNote"]);
         }
     }
 }
