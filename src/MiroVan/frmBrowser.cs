@@ -156,6 +156,8 @@ namespace MiroVan
 				"&Count Filter Preset...", new EventHandler(this.mnuPresetCount_Click),
 				"Site &Details...", new EventHandler(this.mnuSite_Click),
 				"Site &Info", new EventHandler(this.mnuSiteInfo_Click),
+				"Browse Submit Pa&ge", new EventHandler(this.mnuSubmitPage_Click),
+				"Browse Searc&h Page", new EventHandler(this.mnuSearchPage_Click),
 				"Save &Thumbnail...", new EventHandler(this.mnuThumb_Click),
 				"&Update This Site", new EventHandler(this.mnuSiteUpdate_Click),
 				"&Batch Update...", new EventHandler(this.mnuBatchUpdate_Click),
@@ -348,12 +350,25 @@ namespace MiroVan
 
 		private void lstSite_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (lstSite.Text != KBFConn.CurDomain) SelectSite();
+			if (lstSite.Text != KBFConn.CurDomain) BrowseSite();
 		}
 
 		private void lstSite_KeyUp(object sender, KeyEventArgs e)
 		{
-			if (lstSite.Text != KBFConn.CurDomain) SelectSite();
+			if (lstSite.Text != KBFConn.CurDomain) BrowseSite();
+		}
+
+		/// <summary>
+		/// The user's choice in the list: the site becomes current and its page is shown, unless
+		/// the user cancels leaving the previous site. Batches and refills call SelectSite alone.
+		/// </summary>
+		private void BrowseSite()
+		{
+			string domain = lstSite.Text;
+			SelectSite();
+			DataRow dr = SiteRow();
+			if (dr != null && KBFConn.CurDomain == domain)
+				BrowseUrl("http://" + dr["Www"] + domain, false);
 		}
 
 		/// <summary>
@@ -672,7 +687,8 @@ namespace MiroVan
 		{
 			string suid, spwd;
 			kbfSubmit.ExtractUInfo(kbfSubmit.FormInputElements(Doc), out suid, out spwd);
-			int mode = KPrompt.InfoAct("Update the saved sign-in info of " + AssumeDomain() + ", or create a new one?",
+			// Without a user id on the page, UpdateLoginInfo says so and saves nothing
+			int mode = (suid == "") ? 0 : KPrompt.InfoAct("Update the saved sign-in info of " + AssumeDomain() + ", or create a new one?",
 				"Save Sign-in Info", "Update", "Create", "Cancel");
 			if (mode < 3)
 				KBFConn.UpdateLoginInfo(AssumeDomain(), suid, spwd, Browser.LocationURL, mode);
@@ -714,6 +730,8 @@ namespace MiroVan
 			string id = KPrompt.AskInput("Filter preset ID:", "Count Filter Preset", KBFMisc.SiteFilterID ?? "");
 			if (id != "" && KBFConn.fCur.ExistPreset(id))
 				KBFConn.fCur.CountPreset(id);
+			else if (id != "")
+				KPrompt.Oops(id + " is not a filter preset", "Count Filter Preset");
 		}
 
 		private void mnuSite_Click(object sender, EventArgs e)
@@ -729,9 +747,12 @@ namespace MiroVan
 			catch (Exception x) { KPrompt.Oops(x.Message, "Site Info"); }
 		}
 
+		private void mnuSubmitPage_Click(object sender, EventArgs e) { BrowseUrl(KBFConn.CurSubmitURL, false); }
+		private void mnuSearchPage_Click(object sender, EventArgs e) { BrowseUrl(KBFConn.CurSearchURL, false); }
+
 		private void mnuThumb_Click(object sender, EventArgs e)
 		{
-			string file = KFile.OpenKPF("Save Thumbnail...", true, KBFConn.CurDomain + ".jpg", ".jpg", 1);
+			string file = KFile.OpenKPF("Save Thumbnail...", true, KBFConn.CurDomain + ".jpg", ".jpg", 9);
 			if (file != "")
 				KBFTurtles.SaveThumb(Application.StartupPath + "\\Layout\\SiteInfo.html", file);
 		}
@@ -905,7 +926,7 @@ namespace MiroVan
 
 		private void mnuSubmitExport_Click(object sender, EventArgs e)
 		{
-			string file = KFile.OpenKPF("Export Submissions...", true, "Submissions.txt", ".txt", 1);
+			string file = KFile.OpenKPF("Export Submissions...", true, "Submissions.txt", ".txt", 9);
 			if (file != "")
 				KFile.Text2File(KBFConn.GetSubmitTDF(KBFMisc.SubmitRepFlds ?? "*"), file);
 		}
