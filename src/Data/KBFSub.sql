@@ -91,8 +91,9 @@ CREATE VIEW KCPField AS SELECT p.PID, p.FID, p.FValue, p.IsManual, f.CFNames, r.
   LEFT JOIN KField f ON p.FID = f.FID;
 
 -- Factory rows
-INSERT INTO KUser (UserName, UserPwd, IsAdmin, IsFactory) VALUES ('ADMIN', '', 1, 1);
-INSERT INTO KUser (UserName, UserPwd, IsAdmin, IsFactory) VALUES ('GUEST', '', 0, 1);
+-- Both start in the starter project and profile below, so the main window lists a profile.
+INSERT INTO KUser (UserName, UserPwd, IsAdmin, IsFactory, ActivePID, ActivePRJID) VALUES ('ADMIN', '', 1, 1, 'DEFAULT', 'DEFAULT');
+INSERT INTO KUser (UserName, UserPwd, IsAdmin, IsFactory, ActivePID, ActivePRJID) VALUES ('GUEST', '', 0, 1, 'DEFAULT', 'DEFAULT');
 INSERT INTO Dummy VALUES (1, '(Any)');
 INSERT INTO Dummy VALUES (2, '(Known)');
 INSERT INTO Dummy VALUES (2, '(Unknown)');
