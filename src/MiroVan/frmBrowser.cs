@@ -58,6 +58,11 @@ namespace MiroVan
 			dgSiteBatch.BindingContext = new BindingContext();
 			dgSubmitBatch.BindingContext = new BindingContext();
 			dgFieldsBatch.BindingContext = new BindingContext();
+			// Under Mono a grid without a window handle throws when a refill of its table moves its
+			// current row, and keeps the rows of the cleared table; the grids off screen (the hidden
+			// tabs', the batch ones) would get no handle
+			foreach (DataGrid dg in new DataGrid[] { dgSite, dgSubmit, dgFields, dgSiteBatch, dgSubmitBatch, dgFieldsBatch })
+				dg.Handle.ToInt64();
 		}
 
 		private void InitializeComponent()
@@ -872,8 +877,12 @@ namespace MiroVan
 				BrowseUrl(url, false);
 				Profile.FillNow(kbfSubmit.FormInputElements(Doc));
 				if (KBFConn.CurAuto == "Y") kbfSubmit.FormSubmit(Doc, 0);
+				int rows = KBFConn.dataSetKSiteSub.Tables["KSubmit"].Rows.Count;
 				KBFConn.AddRecord(1, SubmitGrid, KBFConn.dataSetKSiteSub, "KSubmit");
+				if (KBFConn.dataSetKSiteSub.Tables["KSubmit"].Rows.Count == rows)
+					return strDomain + ": no submission recorded";
 				KBFConn.SaveRecord(1, SubmitGrid);
+				SubmitIsDirty(false);
 				return strDomain + ": form filled (profile " + KBFConn.fCur.ActivePID + ")";
 			}
 			catch (Exception x) { return strDomain + ": " + x.Message; }

@@ -140,5 +140,28 @@ namespace MiroVan.Tests
             Assert.Contains("your_name=Alice Example", Uri.UnescapeDataString(posted.Replace('+', ' ')));
             Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
         }
+
+        [Fact]
+        public void AutoSubmitRecordsAnotherSubmissionWhileTheSitesTabShows()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "again.test", "P1", DateTime.Now, "W");
+            using (LocalServer srv = new LocalServer(r => "<html><body><form method='post' action='/done'><input type='text' name='your_name'></form></body></html>"))
+            {
+                AddSite("again.test", srv.Url + "submit", "Y");
+                // As at the program's start (earlier windows' grids stay bound to the table)
+                KBFConn.dataSetKSiteSub.Tables.Clear();
+                frmBrowser w = OpenWindow();
+                // Messages are kept, as in a batch, instead of waiting for OK
+                KPrompt.Silent();
+                try
+                {
+                    Select(w, "again.test");
+                    Assert.Equal("again.test: form filled (profile " + KBFConn.fCur.ActivePID + ")", w.AutoSubmit());
+                }
+                finally { KPrompt.Talk(); w.Dispose(); }
+            }
+            Assert.Equal(2, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=?", "again.test")));
+        }
     }
 }
