@@ -720,9 +720,11 @@ namespace MiroVan
 					dadKSite.SelectCommand.Parameters.AddWithValue("@STDOMAIN", strDomain);
 
 				dadKSite.Fill(dataSetKSite, "KSite");
+				// Before binding: the grid takes a column's read-only flag when first bound, and
+				// Mono's check-box column writes IsFactory back otherwise
+				KSiteReadOnlyFields(true);
 				dg.DataSource = dataSetKSite.Tables["KSite"];
 				dg.DataMember = "";
-				KSiteReadOnlyFields(true);
 			}
 			catch {}
 
@@ -792,9 +794,9 @@ namespace MiroVan
 				if (strDomain != "")
 					dadKSField.SelectCommand.Parameters.AddWithValue("@SDOMAIN", strDomain);
 				dadKSField.Fill(dataSetKSField, "KSField");
+				KSFieldReadOnlyFields(true);	// before binding, as in RefillKSite
 				dg.DataSource = dataSetKSField.Tables["KSField"];
 				dg.DataMember = "";
-				KSFieldReadOnlyFields(true);
 			}
 			catch {}
 			NoEvent = false;

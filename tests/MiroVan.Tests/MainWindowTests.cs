@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Reuse;
 using Xunit;
@@ -162,6 +163,39 @@ namespace MiroVan.Tests
                 finally { KPrompt.Talk(); w.Dispose(); }
             }
             Assert.Equal(2, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=?", "again.test")));
+        }
+
+        [Fact]
+        public void AnEditedFormFieldRowIsSavedAfterTheCursorPassedItsIsFactoryBox()
+        {
+            Fixture.Database();
+            AddSite("field-edit.test", "", "N");
+            Fixture.Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "field-edit.test", "A_NAME", "fullname");
+            Fixture.Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "field-edit.test", "B_MAIL", "email");
+            // As at the program's start, the window's first refill makes the table
+            KBFConn.dataSetKSField.Tables.Clear();
+            frmBrowser w = OpenWindow();
+            try
+            {
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                DataGrid dg = (DataGrid)typeof(frmBrowser).GetField("dgFields", hidden).GetValue(w);
+                Select(w, "field-edit.test");
+                ((TabControl)dg.Parent.Parent).SelectedIndex = 2;
+                // Types a new FName in the first row, tabs on to IsFactory, goes to the next row and
+                // presses Save
+                dg.CurrentCell = new DataGridCell(0, 2);
+                foreach (Control c in dg.Controls)
+                    if (c.Visible && c is DataGridTextBox)
+                    {
+                        c.Text = "your_name";
+                        ((DataGridTextBox)c).IsInEditOrNavigateMode = false;
+                    }
+                dg.CurrentCell = new DataGridCell(0, 3);
+                dg.CurrentCell = new DataGridCell(1, 0);
+                ((Button)typeof(frmBrowser).GetField("btnSave3", hidden).GetValue(w)).PerformClick();
+            }
+            finally { w.Dispose(); }
+            Assert.Equal("your_name", Fixture.Scalar("SELECT FName FROM KSField WHERE FID=?", "A_NAME"));
         }
     }
 }
