@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Reuse;
 using Xunit;
@@ -139,6 +140,62 @@ namespace MiroVan.Tests
             }
             Assert.Contains("your_name=Alice Example", Uri.UnescapeDataString(posted.Replace('+', ' ')));
             Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=? AND PID=?", "auto.test", "P_AUTO")));
+        }
+
+        [Fact]
+        public void AutoSubmitRecordsAnotherSubmissionWhileTheSitesTabShows()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "again.test", "P1", DateTime.Now, "W");
+            using (LocalServer srv = new LocalServer(r => "<html><body><form method='post' action='/done'><input type='text' name='your_name'></form></body></html>"))
+            {
+                AddSite("again.test", srv.Url + "submit", "Y");
+                // As at the program's start (earlier windows' grids stay bound to the table)
+                KBFConn.dataSetKSiteSub.Tables.Clear();
+                frmBrowser w = OpenWindow();
+                // Messages are kept, as in a batch, instead of waiting for OK
+                KPrompt.Silent();
+                try
+                {
+                    Select(w, "again.test");
+                    Assert.Equal("again.test: form filled (profile " + KBFConn.fCur.ActivePID + ")", w.AutoSubmit());
+                }
+                finally { KPrompt.Talk(); w.Dispose(); }
+            }
+            Assert.Equal(2, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KSubmit WHERE SMDOMAIN=?", "again.test")));
+        }
+
+        [Fact]
+        public void AnEditedFormFieldRowIsSavedAfterTheCursorPassedItsIsFactoryBox()
+        {
+            Fixture.Database();
+            AddSite("field-edit.test", "", "N");
+            Fixture.Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "field-edit.test", "A_NAME", "fullname");
+            Fixture.Exec("INSERT INTO KSField (SDomain, FID, FName) VALUES (?,?,?)", "field-edit.test", "B_MAIL", "email");
+            // As at the program's start, the window's first refill makes the table
+            KBFConn.dataSetKSField.Tables.Clear();
+            frmBrowser w = OpenWindow();
+            try
+            {
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                DataGrid dg = (DataGrid)typeof(frmBrowser).GetField("dgFields", hidden).GetValue(w);
+                Select(w, "field-edit.test");
+                ((TabControl)dg.Parent.Parent).SelectedIndex = 2;
+                // Types a new FName in the first row, tabs on to IsFactory, goes to the next row and
+                // presses Save
+                dg.CurrentCell = new DataGridCell(0, 2);
+                foreach (Control c in dg.Controls)
+                    if (c.Visible && c is DataGridTextBox)
+                    {
+                        c.Text = "your_name";
+                        ((DataGridTextBox)c).IsInEditOrNavigateMode = false;
+                    }
+                dg.CurrentCell = new DataGridCell(0, 3);
+                dg.CurrentCell = new DataGridCell(1, 0);
+                ((Button)typeof(frmBrowser).GetField("btnSave3", hidden).GetValue(w)).PerformClick();
+            }
+            finally { w.Dispose(); }
+            Assert.Equal("your_name", Fixture.Scalar("SELECT FName FROM KSField WHERE FID=?", "A_NAME"));
         }
     }
 }
