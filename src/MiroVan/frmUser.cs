@@ -446,8 +446,7 @@ namespace MiroVan
 			lblTitle.Text = btnUser.Text;
 			lblPwd.Visible = false;
 			txtPwd.Visible = false;
-			// The admin box is shown only to an administrator. AddNewUserNow never reads it, and
-			// only name and password are written.
+			// The admin box is shown only to an administrator, and AddNewUserNow stores its value.
 			chkAdmin.Visible = UserIsAdmin();
 			lblNewPwd.Visible = true;
 			txtNewPwd.Visible = true;
@@ -549,7 +548,7 @@ namespace MiroVan
 
         /// <summary>
         /// Enables Add, Update, Reset and Drop only when the current user is an administrator. It
-        /// runs on load and after each login.
+        /// runs on load, after each login and after the current user's own account is dropped.
         /// </summary>
         private void SetupMenu()
         {
@@ -638,7 +637,7 @@ namespace MiroVan
 			// The duplicate check and the insert each open and close the connection separately.
 			if(vuser != "" && vnewpwd == vrenewpwd)
 				if(!UserExists(vuser))
-					if(AddNewUserNow(vuser, vnewpwd))
+					if(AddNewUserNow(vuser, vnewpwd, chkAdmin.Checked))
 					{
 						KPrompt.InformEx("[" + vuser + "] successfully added.", msgCap);
 						Success = true;
@@ -660,11 +659,13 @@ namespace MiroVan
 			{
 				KPrompt.InformEx("[" + vuser + "] successfully dropped.", "User Manager");
 				// If the dropped account is the current one, the session switches to GUEST and
-				// reloads its data.
+				// reloads its data, and the menu and form are set up again for GUEST.
 				if(KBFConn.fCur.CurUser == vuser)
 				{
 					KBFConn.fCur.CurUser = "GUEST";
 					KBFConn.fCur.GetUserData();
+					SetupMenu();
+					mnuLogin_Click(this, EventArgs.Empty);
 				}
 				Success=true;
 			}
@@ -697,8 +698,7 @@ namespace MiroVan
 				// name is passed as a parameter.
 				comm.CommandText = "UPDATE KUser SET IsAdmin=" + admin + " WHERE UserName=?;";
 				comm.Parameters.AddWithValue("@UserName", puser);
-				comm.ExecuteNonQuery();
-				ret = true;
+				ret = comm.ExecuteNonQuery() == 1;
 			}
 			catch {}
 			KBFConn.ConnClose();
@@ -717,25 +717,25 @@ namespace MiroVan
                 comm.CommandText = "UPDATE KUser SET UserPwd=? WHERE UserName=?;";
 				comm.Parameters.AddWithValue("@UserPwd", KCrypt.EncrPwd(newpwd));
 				comm.Parameters.AddWithValue("@UserName", puser);
-				comm.ExecuteNonQuery();
-				ret = true;
+				ret = comm.ExecuteNonQuery() == 1;
 			}
 			catch {}
 			KBFConn.ConnClose();
 			return ret;
 		}
 
-		private bool AddNewUserNow(string newuser, string newpwd)
+		private bool AddNewUserNow(string newuser, string newpwd, bool admin)
 		{
 			bool ret = false;
 			KBFConn.ConnOpen();
 			try
 			{
 				OleDbCommand comm = KBFConn.Conn.CreateCommand();
-                // Only UserName and UserPwd are given values, with the password stored encrypted.
-                comm.CommandText = "INSERT INTO KUser (UserName,UserPwd) VALUES(?,?);";
+                // UserName, UserPwd and IsAdmin are given values, with the password stored encrypted.
+                comm.CommandText = "INSERT INTO KUser (UserName,UserPwd,IsAdmin) VALUES(?,?,?);";
 				comm.Parameters.AddWithValue("@UserName", newuser.ToUpper());
 				comm.Parameters.AddWithValue("@UserPwd", KCrypt.EncrPwd(newpwd));
+				comm.Parameters.AddWithValue("@IsAdmin", admin);
 				comm.ExecuteNonQuery();
 				ret = true;
 			}

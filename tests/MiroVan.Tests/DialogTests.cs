@@ -136,5 +136,54 @@ namespace MiroVan.Tests
                 Assert.Equal("(Any)", Find(f, "cmbPaid").Text);
             }
         }
+
+        // An admin who drops his own account becomes GUEST, who can then neither drop users nor
+        // reach the admin actions.
+        [Fact]
+        public void AdminWhoDropsHisOwnAccountLosesTheAdminActions()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            Fixture.Exec("INSERT INTO KUser (UserName, IsAdmin) VALUES (?,?)", "BOSS", true);
+            Fixture.Exec("INSERT INTO KUser (UserName, UserPwd) VALUES (?,?)", "VICTIM", KCrypt.EncrPwd("pw"));
+            KBFConn.fCur.CurUser = "BOSS";
+            KBFConn.fCur.GetUserData();
+            using (frmUser f = new frmUser())
+            {
+                f.Manage(true);
+                f.Show();
+                Menu.MenuItemCollection items = f.Menu.MenuItems[0].MenuItems;
+                items[6].PerformClick();
+                Find(f, "txtUser").Text = "BOSS";
+                Click(f, "btnUser");
+                Find(f, "txtUser").Text = "VICTIM";
+                Click(f, "btnUser");
+                string msgs = KPrompt.Talk();
+                Assert.Equal("GUEST", KBFConn.fCur.CurUser);
+                Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT COUNT(*) FROM KUser WHERE UserName=?", "VICTIM")));
+                for (int i = 3; i < 7; i++) Assert.False(items[i].Enabled, items[i].Text + " " + msgs);
+            }
+        }
+
+        // A user added with the Admin User box ticked is stored as an administrator.
+        [Fact]
+        public void AdminAddsAnAdministrator()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            KBFConn.fCur.CurUser = "ADMIN";
+            KBFConn.fCur.GetUserData();
+            using (frmUser f = new frmUser())
+            {
+                f.Manage(true);
+                f.Show();
+                f.Menu.MenuItems[0].MenuItems[3].PerformClick();
+                Find(f, "txtUser").Text = "DEPUTY";
+                ((CheckBox)Find(f, "chkAdmin")).Checked = true;
+                Click(f, "btnUser");
+            }
+            string msgs = KPrompt.Talk();
+            Assert.True(Convert.ToBoolean(Fixture.Scalar("SELECT IsAdmin FROM KUser WHERE UserName=?", "DEPUTY")), msgs);
+        }
     }
 }
