@@ -652,7 +652,7 @@ namespace MiroVan
 		private void ImportUserData() {
 			// Appends every table in an all-entries XML file to the live database.
 			try {
-				string fName = KFile.OpenKPF("Import User Entries...", true, 
+				string fName = KFile.OpenKPF("Import User Entries...", false, 
 					     "Userdata.dat.xml", ".sub", 7);
 
 				if(fName != "") {
@@ -910,7 +910,7 @@ namespace MiroVan
 		// -------------------------------
 		private void ImportConfig()	{
 			try {
-				string fName = KFile.OpenKPF("Import Configuration...", true, 
+				string fName = KFile.OpenKPF("Import Configuration...", false, 
 							     "Configuration.cfg.xml", ".cfg", 4);
 
 				if(fName != "") {
@@ -1031,7 +1031,7 @@ namespace MiroVan
 		// ------------------------
 		private void ImportSubmission()	{
 			try {
-				string fName = KFile.OpenKPF("Import Submission...", true, 
+				string fName = KFile.OpenKPF("Import Submission...", false, 
 							     "Submissions.sub.xml", ".sub", 5);
 
 				if(fName != "") {
@@ -1104,7 +1104,7 @@ namespace MiroVan
 		// ------------------------
 		private void ImportSites() {
 			try {
-				string fName = KFile.OpenKPF("Import Sites...", true, "Sites.sit.xml", ".sit", 6);
+				string fName = KFile.OpenKPF("Import Sites...", false, "Sites.sit.xml", ".sit", 6);
 
 				if(fName != "") {
 					// current dataset

@@ -120,7 +120,7 @@ namespace MiroVan.Tests
                 foreach (Control x in d.Controls)
                     if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
                 foreach (Control x in d.Controls)
-                    if (x is Button && (x.Text == "Save" || x.Text == "Yes" || x.Text == "OK"))
+                    if (x is Button && (x.Text == "Save" || x.Text == "Open" || x.Text == "Yes" || x.Text == "OK"))
                     {
                         // Clicked after this tick, so the timer ticks on in the dialog it opens
                         Button b = (Button)x;
