@@ -9,7 +9,7 @@ namespace MiroVan.Tests
     public class DialogTests
     {
         /// <summary>Runs act on the next modal dialog once it is shown.</summary>
-        static void OnShown(Action<Form> act)
+        internal static void OnShown(Action<Form> act)
         {
             Timer t = new Timer();
             t.Interval = 100;

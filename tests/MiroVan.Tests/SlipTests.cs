@@ -244,17 +244,11 @@ namespace MiroVan.Tests
                 c.Show();
                 ListBox fields = (ListBox)c.Controls.Find("clstPFID", true)[0];
                 fields.SelectedIndex = fields.FindStringExact("si_Pick13");
-                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-                t.Tick += delegate
+                DialogTests.OnShown(d =>
                 {
-                    Form d = null;
-                    foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
-                    if (d == null) return;
-                    t.Stop();
                     ((ListBox)d.Controls.Find("lstVals", true)[0]).SetSelected(0, true);
                     ClickOk(d);
-                };
-                t.Start();
+                });
                 typeof(frmConfigure).GetMethod("lnkProfValues_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(c, new object[] { null, null });
                 ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
@@ -289,19 +283,13 @@ namespace MiroVan.Tests
             Fixture.Database();
             Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "bad.slip.test");
             frmBrowser w = Window("bad.slip.test");
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += delegate
+            DialogTests.OnShown(d =>
             {
-                Form d = null;
-                foreach (Form f in Application.OpenForms) if (f.Modal) d = f;
-                if (d == null) return;
-                t.Stop();
                 ((RadioButton)d.Controls.Find("rbIsFreeSubY", true)[0]).Checked = true;
                 d.Controls.Find("txtAlexaRank", true)[0].Text = "n/a";
                 try { ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick(); }
                 catch (FormatException) { }
-            };
-            t.Start();
+            });
             new frmSite().ShowDialog(w);
             Assert.Equal(DBNull.Value, w.SiteRow()["IsFreeSub"]);
         }
@@ -318,13 +306,7 @@ namespace MiroVan.Tests
             DataTable t = KBFConn.dataSetKSiteSub.Tables["KSubmit"];
             DataRow other = t.Rows[0] == w.SubmitRow() ? t.Rows[1] : t.Rows[0];
             other["SubNote"] = "unsaved";
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { timer.Stop(); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); return; }
-            };
-            timer.Start();
+            DialogTests.OnShown(d => ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick());
             Assert.Equal(DialogResult.OK, new frmSubmission().ShowDialog(w));
             Assert.Equal("unsaved", other["SubNote"]);
         }
