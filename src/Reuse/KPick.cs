@@ -28,6 +28,10 @@ namespace Reuse
         /// curent values picked from multiple values
         /// </summary>
         static string[] curvals;
+        /// <summary>
+        /// one generator for all picks: a new clock-seeded one per call repeats its pick
+        /// </summary>
+        static Random rnd = new Random();
 
         public KPick()
         {
@@ -54,10 +58,9 @@ namespace Reuse
         /// </summary >
         public static string PickValue()
         {
-            // Creates a fresh clock-seeded Random on each call. Picking before any Set call
-            // throws, because star is still null.
-            Random r = new Random();
-            int i = r.Next(0, star.Length);
+            // One Random serves every call, so quick successive picks stay random. Picking before
+            // any Set call throws, because star is still null.
+            int i = rnd.Next(0, star.Length);
             curval= star[i].Trim();
             return curval;
         }

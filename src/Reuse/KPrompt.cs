@@ -164,6 +164,7 @@ namespace Reuse
                 case DialogResult.No: ryn = 2; break;
                 case DialogResult.Cancel: ryn = 3; break;
             }
+            frm.Dispose();
             return ryn;
         }
 
@@ -182,6 +183,7 @@ namespace Reuse
             frm.Info(title, info);
             frm.ListData(data);
             DialogResult ryn = frm.ShowDialog();
+            frm.Dispose();
             // The dialog result is not consulted. The index comes only from the static
             // SelectedIdx, which this class never resets, so it can keep a value from an earlier
             // call.
@@ -205,6 +207,7 @@ namespace Reuse
                 frm.Text = strApp;
                 frm.Info(title, info);
                 frm.ShowDialog();
+                frm.Dispose();
             }
             else
                 allMsg = allMsg + title + ": " + info + "\n";
@@ -265,6 +268,7 @@ namespace Reuse
             frmInput frm = new frmInput();
             frm.SetText(request, cap, defa);
             InputDialogResult = frm.ShowDialog();
+            frm.Dispose();
             return InputString;
 
 

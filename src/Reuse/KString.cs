@@ -20,6 +20,10 @@ namespace Reuse
 
     public class KString
     {
+        /// <summary>
+        /// one generator for all random picks: a new clock-seeded one per call repeats its pick
+        /// </summary>
+        static Random rnd = new Random();
 
         /// <summary>
         /// Multiple profile separator (| vertical)
@@ -93,11 +97,9 @@ namespace Reuse
 
             char[] splitter = { PrfMVSep };
             string[] st = values.Split(splitter);
-            // A new Random is created on each call and seeded from the clock, so calls in quick
-            // succession can pick the same entry. An empty input splits into one empty entry and
-            // gives "".
-            Random r = new Random();
-            int i = r.Next(0, st.Length);
+            // One Random serves every call, so quick successive calls stay random. An empty input
+            // splits into one empty entry and gives "".
+            int i = rnd.Next(0, st.Length);
             return st[i].Trim();
 
         }

@@ -118,14 +118,16 @@ namespace Reuse
         pwdIdx = actionmode; // if no password field is found
       form = (IHTMLFormElement)document.forms.item(pwdIdx, pwdIdx);
       // A form with an action is submitted directly. Otherwise the element with id "submit" is
-      // clicked through reflection, by calling its click method late-bound.
+      // clicked through reflection, by calling its click method late-bound; without one, the
+      // form is submitted to its own page.
       if (form.action != "")
         form.submit();
       else
       {
         object elm = document.getElementById("submit");
-        System.Reflection.MethodInfo onclick = elm.GetType().GetMethod("click");
-        onclick.Invoke(elm, new object[] { });
+        System.Reflection.MethodInfo onclick = elm == null ? null : elm.GetType().GetMethod("click");
+        if (onclick != null) onclick.Invoke(elm, new object[] { });
+        else form.submit();
       }
     }
 

@@ -15,11 +15,13 @@ public class KTemp : IDisposable
     : this(".tmp")
     { }
     /// <summary>
-    /// Instances made with the same folder name share one directory. Disposing any of them deletes
-    /// it with every file inside.
+    /// Each instance made without a folder name gets a folder of its own, named after the
+    /// assembly, so disposing or finalising it deletes no folder that another still uses.
+    /// Instances made with the same folder name share one directory, and disposing any of them
+    /// deletes it with every file inside.
     /// </summary>
     public KTemp(string extension)
-    : this(KAssembly.GetName(), extension)
+    : this(KAssembly.GetName() + "_" + Guid.NewGuid().ToString("N"), extension)
     { }
     private static int _counter = 0;
     string _extension;

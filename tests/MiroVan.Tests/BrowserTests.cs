@@ -100,7 +100,8 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             string spwd = KCrypt.EncrPwd("s3cret&more");
-            using (LocalServer server = new LocalServer(rq => rq.HttpMethod == "GET"
+            using (LocalServer server = new LocalServer(rq => rq.Url.AbsolutePath == "/plain"
+                ? "<form><input name=x value=1></form>" : rq.HttpMethod == "GET"
                 ? "<form method=post action='signin'><input name=q><input name=username>" +
                   "<input type=password name=password></form><form action='other'><input name=x></form>"
                 : new StreamReader(rq.InputStream).ReadToEnd() == "q=&username=joe&password=s3cret%26more"
@@ -113,6 +114,11 @@ namespace MiroVan.Tests
                 ks.FormSubmit(wb.Document, 1);
                 Assert.Equal(server.Url + "signin", wb.LocationURL);
                 Assert.Equal("Welcome", wb.LocationName);
+
+                // A form with no action and no "submit" element is submitted to its own page.
+                wb.Navigate(server.Url + "plain");
+                ks.FormSubmit(wb.Document, 0);
+                Assert.Equal(server.Url + "plain?x=1", wb.LocationURL);
             }
         }
     }
