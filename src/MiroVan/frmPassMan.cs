@@ -715,12 +715,12 @@ namespace MiroVan
 				{
 					// Single quotes in the user name are doubled so that it stays inside the SQL
 					// string literal. An empty file name skips the export, and any exception is
-					// ignored without a message.
+					// reported.
 					KXml.SingleTable2XML(KBFConn.Conn,"SELECT * FROM KUInfo WHERE USERNAME='"+(KBFConn.fCur.CurUser ?? "").Replace("'","''")+"'","KUInfo",fn);
 					KPrompt.Inform("Your passwords exported successfully","Export User's Password");
 				}
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Export User's Password"); }		
 		}
 
 		private void mnuImportMy_Click(object sender, System.EventArgs e)
@@ -730,14 +730,14 @@ namespace MiroVan
 				string fn = KFile.OpenKPF("Import User's Passwords...",false,KBFConn.fCur.CurUser + ".upw.xml",".upw",10);
 				if (fn != "")
 				{
-					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3);
+					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3,KBFConn.fCur.CurUser ?? "");
 					// LoadDataSet clears objKUinfo before refilling it, so this reload also drops
 					// any unsaved grid edits.
 					btnLoad_Click(null,null);//refresh with new data
 					KPrompt.Inform("Your passwords imported successfully","Import User's Password");
 				}
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Import User's Password"); }		
 		}
 
 		private void mnuExportAll_Click(object sender, System.EventArgs e)
@@ -752,7 +752,7 @@ namespace MiroVan
 					KPrompt.Inform("All user's passwords exported successfully","Export All Passwords");
 				}			
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Export All Passwords"); }		
 		}
 
 		private void mnuImportAll_Click(object sender, System.EventArgs e)
@@ -762,14 +762,13 @@ namespace MiroVan
 				string fn = KFile.OpenKPF("Import All Passwords...",false,"Allusers.apw.xml",".apw",11);
 				if (fn != "")
 				{
-					// Same call and arguments as the per-user import; only the file dialog's
-					// defaults differ.
+					// Same call as the per-user import, but it keeps every user's rows of the file.
 					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3);
 					btnLoad_Click(null,null);
 					KPrompt.Inform("All passwords imported successfully","Import All Password");
 				}			
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Import All Password"); }		
 		}
 	}
 }

@@ -54,11 +54,11 @@ namespace Reuse
 
         /// <summary>
         /// Merges the rows of table in the XML file path into the database table; keyCols
-        /// leading columns are the key
+        /// leading columns are the key; given a userName, only the file's rows whose UserName it is
         /// </summary>
-        public static void XML2SingleTable(OleDbConnection conn, string table, string path, int keyCols)
+        public static void XML2SingleTable(OleDbConnection conn, string table, string path, int keyCols, string userName = null)
         {
-            XML2Tables(conn, new string[] { table }, path, new int[] { keyCols });
+            XML2Tables(conn, new string[] { table }, path, new int[] { keyCols }, userName);
         }
 
         /// <summary>
@@ -67,10 +67,10 @@ namespace Reuse
         public static void XML2Tables(OleDbConnection conn, string parent, string child, string path,
             int parentKeyCols, int childKeyCols)
         {
-            XML2Tables(conn, new string[] { parent, child }, path, new int[] { parentKeyCols, childKeyCols });
+            XML2Tables(conn, new string[] { parent, child }, path, new int[] { parentKeyCols, childKeyCols }, null);
         }
 
-        private static void XML2Tables(OleDbConnection conn, string[] tables, string path, int[] keyCols)
+        private static void XML2Tables(OleDbConnection conn, string[] tables, string path, int[] keyCols, string userName)
         {
             DataSet mDS = new DataSet();
             OleDbDataAdapter[] dad = new OleDbDataAdapter[tables.Length];
@@ -87,6 +87,10 @@ namespace Reuse
             settings.XmlResolver = null;
             using (XmlReader reader = XmlReader.Create(path, settings))
                 dst.ReadXml(reader, XmlReadMode.IgnoreSchema);
+            if (userName != null)
+                foreach (DataRow r in dst.Tables[0].Select())
+                    if (string.Compare(r["UserName"].ToString(), userName, true) != 0)
+                        dst.Tables[0].Rows.Remove(r);
             mDS.Merge(dst);
 
             for (int i = 0; i < tables.Length; i++)

@@ -185,5 +185,41 @@ namespace MiroVan.Tests
             string msgs = KPrompt.Talk();
             Assert.True(Convert.ToBoolean(Fixture.Scalar("SELECT IsAdmin FROM KUser WHERE UserName=?", "DEPUTY")), msgs);
         }
+
+        // The per-user import takes only the user's own rows of a file; a bad file is reported.
+        [Fact]
+        public void PasswordImportTakesOwnRowsAndReportsABadFile()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            KBFConn.fCur.CurUser = "ADMIN";
+            KBFConn.fCur.GetUserData();
+            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "imp.upw.xml");
+            System.IO.File.WriteAllText(file, "<NewDataSet><KUInfo><SMDOMAIN>imp.test</SMDOMAIN><UserName>ADMIN</UserName><SUid>a</SUid></KUInfo>"
+                + "<KUInfo><SMDOMAIN>imp.test</SMDOMAIN><UserName>GUEST</UserName><SUid>g</SUid></KUInfo></NewDataSet>");
+            using (frmPassMan p = new frmPassMan())
+            {
+                p.Show();
+                Menu.MenuItemCollection items = p.Menu.MenuItems[0].MenuItems;
+                string[] msgs = new string[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    OnShown(d =>
+                    {
+                        foreach (Control x in d.Controls)
+                            if (x.GetType() == typeof(ComboBox)) x.Text = file;
+                        foreach (Control x in d.Controls)
+                            if (x.Text == "Open") d.BeginInvoke((MethodInvoker)((Button)x).PerformClick);
+                    });
+                    items[i == 2 ? 4 : 1].PerformClick();
+                    msgs[i] = KPrompt.Silent();
+                    System.IO.File.WriteAllText(file, "not xml");
+                }
+                Assert.Equal("ADMIN", Fixture.Scalar("SELECT group_concat(UserName) FROM KUInfo WHERE SMDOMAIN=?", "imp.test"));
+                Assert.DoesNotContain("successfully", msgs[1] + msgs[2]);
+                Assert.NotEqual("", msgs[1]);
+                Assert.NotEqual("", msgs[2]);
+            }
+        }
     }
 }
