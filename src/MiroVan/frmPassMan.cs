@@ -690,6 +690,7 @@ namespace MiroVan
 		private void mniNew_Click(object sender, System.EventArgs e)
 		{
 			row = grdKUInfo.CurrentCell.RowNumber;
+			if (row >= this.BindingContext[objKUinfo, "KUInfo"].Count) return;
 			// Column 4 is SignInUrl and column 2 is SUid, so AutoSignIn gets the site URL, true
 			// for a new tab, and the SUid value.
 			string strSite = grdKUInfo[row,4].ToString();
@@ -700,6 +701,7 @@ namespace MiroVan
 		private void mniCurrent_Click(object sender, System.EventArgs e)
 		{
 			row = grdKUInfo.CurrentCell.RowNumber;
+			if (row >= this.BindingContext[objKUinfo, "KUInfo"].Count) return;
 			string strSite = grdKUInfo[row,4].ToString();
 			string strPass = grdKUInfo[row,2].ToString();
 			// Same as mniNew_Click, but passes false for the current tab.

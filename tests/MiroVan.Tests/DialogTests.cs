@@ -186,6 +186,22 @@ namespace MiroVan.Tests
             Assert.True(Convert.ToBoolean(Fixture.Scalar("SELECT IsAdmin FROM KUser WHERE UserName=?", "DEPUTY")), msgs);
         }
 
+        // Sign-in with no saved site asks the main window for nothing.
+        [Fact]
+        public void SignInWithNoSavedSitesDoesNothing()
+        {
+            Fixture.Database();
+            KPrompt.Silent();
+            KBFConn.fCur.CurUser = "GUEST";
+            KBFConn.fCur.GetUserData();
+            using (frmPassMan p = new frmPassMan())
+            {
+                p.Show();
+                Click(p, "btnSign");
+            }
+            Assert.Equal("", KPrompt.Talk());
+        }
+
         // The per-user import takes only the user's own rows of a file; a bad file is reported.
         [Fact]
         public void PasswordImportTakesOwnRowsAndReportsABadFile()
