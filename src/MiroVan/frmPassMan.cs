@@ -661,7 +661,7 @@ namespace MiroVan
 					txtPass.Text = KCrypt.DecrPwd(grdKUInfo[row,3].ToString());
 				}
 			}
-			catch{}
+			catch{ txtPass.Text = ""; }
 		}
 
 		private void btnChangePass_Click(object sender, System.EventArgs e)
@@ -671,10 +671,10 @@ namespace MiroVan
 				row = grdKUInfo.CurrentCell.RowNumber;
 				// Stores the encrypted text in the data set only, and it reaches the database on
 				// Save. SPasswd is read-only in the grid, so this is how the form edits it, and
-				// any exception here is ignored.
+				// any exception here is reported.
 				grdKUInfo[row,3] = KCrypt.EncrPwd(txtPass.Text);
 			}
-			catch{}
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Change Password"); }
 		}
 
 		private void btnSign_Click(object sender, System.EventArgs e)

@@ -682,8 +682,9 @@ namespace MiroVan
 			OleDbCommand comm = KBFConn.Conn.CreateCommand();
 			comm.CommandText = "SELECT COUNT(*) FROM KUser WHERE UserName=?;";
 			comm.Parameters.AddWithValue("@UserName", puser);
-			int userExists = System.Convert.ToInt32(comm.ExecuteScalar().ToString());
-			KBFConn.ConnClose();
+			int userExists;
+			try { userExists = System.Convert.ToInt32(comm.ExecuteScalar().ToString()); }
+			finally { KBFConn.ConnClose(); }
 			return userExists > 0;
 		}
 
