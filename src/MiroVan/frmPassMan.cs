@@ -661,7 +661,7 @@ namespace MiroVan
 					txtPass.Text = KCrypt.DecrPwd(grdKUInfo[row,3].ToString());
 				}
 			}
-			catch{}
+			catch{ txtPass.Text = ""; }
 		}
 
 		private void btnChangePass_Click(object sender, System.EventArgs e)
@@ -671,10 +671,10 @@ namespace MiroVan
 				row = grdKUInfo.CurrentCell.RowNumber;
 				// Stores the encrypted text in the data set only, and it reaches the database on
 				// Save. SPasswd is read-only in the grid, so this is how the form edits it, and
-				// any exception here is ignored.
+				// any exception here is reported.
 				grdKUInfo[row,3] = KCrypt.EncrPwd(txtPass.Text);
 			}
-			catch{}
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Change Password"); }
 		}
 
 		private void btnSign_Click(object sender, System.EventArgs e)
@@ -690,6 +690,7 @@ namespace MiroVan
 		private void mniNew_Click(object sender, System.EventArgs e)
 		{
 			row = grdKUInfo.CurrentCell.RowNumber;
+			if (row >= this.BindingContext[objKUinfo, "KUInfo"].Count) return;
 			// Column 4 is SignInUrl and column 2 is SUid, so AutoSignIn gets the site URL, true
 			// for a new tab, and the SUid value.
 			string strSite = grdKUInfo[row,4].ToString();
@@ -700,6 +701,7 @@ namespace MiroVan
 		private void mniCurrent_Click(object sender, System.EventArgs e)
 		{
 			row = grdKUInfo.CurrentCell.RowNumber;
+			if (row >= this.BindingContext[objKUinfo, "KUInfo"].Count) return;
 			string strSite = grdKUInfo[row,4].ToString();
 			string strPass = grdKUInfo[row,2].ToString();
 			// Same as mniNew_Click, but passes false for the current tab.
@@ -715,12 +717,12 @@ namespace MiroVan
 				{
 					// Single quotes in the user name are doubled so that it stays inside the SQL
 					// string literal. An empty file name skips the export, and any exception is
-					// ignored without a message.
+					// reported.
 					KXml.SingleTable2XML(KBFConn.Conn,"SELECT * FROM KUInfo WHERE USERNAME='"+(KBFConn.fCur.CurUser ?? "").Replace("'","''")+"'","KUInfo",fn);
 					KPrompt.Inform("Your passwords exported successfully","Export User's Password");
 				}
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Export User's Password"); }		
 		}
 
 		private void mnuImportMy_Click(object sender, System.EventArgs e)
@@ -730,14 +732,14 @@ namespace MiroVan
 				string fn = KFile.OpenKPF("Import User's Passwords...",false,KBFConn.fCur.CurUser + ".upw.xml",".upw",10);
 				if (fn != "")
 				{
-					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3);
+					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3,KBFConn.fCur.CurUser ?? "");
 					// LoadDataSet clears objKUinfo before refilling it, so this reload also drops
 					// any unsaved grid edits.
 					btnLoad_Click(null,null);//refresh with new data
 					KPrompt.Inform("Your passwords imported successfully","Import User's Password");
 				}
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Import User's Password"); }		
 		}
 
 		private void mnuExportAll_Click(object sender, System.EventArgs e)
@@ -752,7 +754,7 @@ namespace MiroVan
 					KPrompt.Inform("All user's passwords exported successfully","Export All Passwords");
 				}			
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Export All Passwords"); }		
 		}
 
 		private void mnuImportAll_Click(object sender, System.EventArgs e)
@@ -762,14 +764,13 @@ namespace MiroVan
 				string fn = KFile.OpenKPF("Import All Passwords...",false,"Allusers.apw.xml",".apw",11);
 				if (fn != "")
 				{
-					// Same call and arguments as the per-user import; only the file dialog's
-					// defaults differ.
+					// Same call as the per-user import, but it keeps every user's rows of the file.
 					KXml.XML2SingleTable(KBFConn.Conn,"KUInfo",fn,3);
 					btnLoad_Click(null,null);
 					KPrompt.Inform("All passwords imported successfully","Import All Password");
 				}			
 			}
-			catch{}		
+			catch (System.Exception error) { KPrompt.Oops(error.Message, "Import All Password"); }		
 		}
 	}
 }
