@@ -231,10 +231,11 @@ public class frmSite : System.Windows.Forms.Form {
     if (this.rbIsExcludedY.Checked) KBFMisc.AppWindow.SiteInput("IsExcluded","Y");
     if (this.rbIsExcludedN.Checked) KBFMisc.AppWindow.SiteInput("IsExcluded","N");
     if (this.rbIsExcludedU.Checked) KBFMisc.AppWindow.SiteInput("IsExcluded",null);
-    // Instant approval is stored as a number of waiting days, not as Y/N. Yes writes 0, while No
-    // and Unknown both write DBNull, so the two cannot be told apart once saved.
+    // Instant approval is stored as a number of waiting days, not as Y/N. Yes writes 0 and Unknown
+    // DBNull; No keeps a stored count of days, or else writes 1, so that it reopens as No.
     if (this.rbIsInstantY.Checked)  KBFMisc.AppWindow.SiteInput("FreeWaitDay",0);
-    if (this.rbIsInstantN.Checked) KBFMisc.AppWindow.SiteInput("FreeWaitDay",DBNull.Value);
+    if (this.rbIsInstantN.Checked && (drData.IsNull("FreeWaitDay") || drData["FreeWaitDay"].ToString() == "0"))
+      KBFMisc.AppWindow.SiteInput("FreeWaitDay",1);
     if (this.rbIsInstantU.Checked) KBFMisc.AppWindow.SiteInput("FreeWaitDay",DBNull.Value);
     if (this.rbIsConfReqdY.Checked) KBFMisc.AppWindow.SiteInput("IsConfReqd","Y");
     if (this.rbIsConfReqdN.Checked) KBFMisc.AppWindow.SiteInput("IsConfReqd","N");
@@ -354,7 +355,6 @@ public class frmSite : System.Windows.Forms.Form {
     strData = drData["FreeWaitDay"].ToString();
     rbIsInstantY.Checked = strData== "0";
     rbIsInstantN.Checked = strData != "0";
-    // Because ReadData stores No as DBNull, a site saved with No reopens showing Unknown.
     rbIsInstantU.Checked = strData == "";
     strData = drData["IsConfReqd"].ToString();
     rbIsConfReqdY.Checked = strData == "Y";

@@ -56,7 +56,7 @@ namespace MiroVan.Tests
             Assert.Equal("slip note", w.SubmitRow()["SubNote"]);
         }
 
-        // OK in the site dialog keeps the edits of a site that has no category.
+        // OK in the site dialog keeps the edits of a site that has no category; No for instant approval reopens as No.
         [Fact]
         public void SiteDialogKeepsEditsWithoutCategory()
         {
@@ -67,9 +67,12 @@ namespace MiroVan.Tests
             {
                 s.Show();
                 s.Controls.Find("txtGooglePR", true)[0].Text = "4";
+                ((RadioButton)s.Controls.Find("rbIsInstantN", true)[0]).Checked = true;
                 ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
             }
             Assert.Equal(4.0, Convert.ToDouble(w.SiteRow()["GooglePR"]));
+            using (frmSite s = new frmSite())
+                Assert.True(((RadioButton)s.Controls.Find("rbIsInstantN", true)[0]).Checked);
             w.btnUndo_Click(null, null);
         }
 
