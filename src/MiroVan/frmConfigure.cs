@@ -2446,7 +2446,7 @@ namespace MiroVan
 		/// Asks for a file name and writes the selected record as XML; a profile or project is
 		/// written with its child rows. For profile P1 the suggested name is "Profile P1.prf.xml".
 		/// An empty file name means the dialog was cancelled, and any exception ends the export
-		/// with no message.
+		/// with an error message.
 		/// </summary>
 		private void btnExport_Click(object sender, System.EventArgs e)
 		{
@@ -2486,13 +2486,16 @@ namespace MiroVan
 					KPrompt.Inform (strWhat + " " + lstKey.Text + " exported successfully", strWhat + " Export");
 				}
 			}
-			catch {}
+			catch (Exception oe)
+			{
+				KPrompt.Oops ("" + oe, strWhat + " Export");
+			}
 		}
 
 		/// <summary>
 		/// Reads a record file chosen by the user into the database, then reloads the form without
 		/// re-adding bindings and reselects the key that was selected before. Any exception ends
-		/// the import with no message.
+		/// the import with an error message.
 		/// </summary>
 		private void btnImport_Click(object sender, System.EventArgs e)
 		{
@@ -2529,7 +2532,10 @@ namespace MiroVan
 					KPrompt.Inform(strWhat + " in file " + myfile + " imported successfully", strWhat + " Import");
 				}
 			}
-			catch {}
+			catch (Exception oe)
+			{
+				KPrompt.Oops ("" + oe, strWhat + " Import");
+			}
 		}
 
 		private void lnkProfInfo_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -143,6 +143,29 @@ namespace MiroVan.Tests
             Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KPProfs WHERE PRJID=? AND PID=?", "IMP_P", "IMP_A")));
         }
 
+        // Import of a record file that is not XML tells the user that it failed.
+        [Fact]
+        public void ConfigureImportOfBadFileSaysSo()
+        {
+            Fixture.Database();
+            Login();
+            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "bad.prf.xml");
+            System.IO.File.WriteAllText(file, "no xml");
+            KPrompt.Silent();
+            DialogTests.OnShown(d =>
+            {
+                foreach (Control x in d.Controls)
+                    if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
+                foreach (Control x in d.Controls) if (x.Text == "Open") ((Button)x).PerformClick();
+            });
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                ((Button)c.Controls.Find("btnImport", true)[0]).PerformClick();
+            }
+            Assert.Contains("Profile Import", KPrompt.Talk());
+        }
+
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
         [Fact]
         public void OptionsSaveKeepsEmailPattern()
