@@ -2553,6 +2553,7 @@ namespace MiroVan
 		{
 			frmPrfvals f = new frmPrfvals ();
 			DialogResult r = f.ShowDialog ();
+			f.Dispose ();
 
 			if (r == DialogResult.OK)
 			{
@@ -2628,6 +2629,7 @@ namespace MiroVan
 			frmPrfvals frm = new frmPrfvals();
 			frm.IsSelectMode = false;
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		private void chkHasList_CheckedChanged(object sender, System.EventArgs e)
