@@ -186,7 +186,7 @@ namespace MiroVan
 		/// <summary>
 		/// Copies each editable control back into the row that ShowData reads, converting by column
 		/// type. Fields are written one at a time, so when a conversion throws, the columns before
-		/// it already hold the new values.
+		/// it already hold the new values and the shared NoEvent flag is still raised.
 		/// </summary>
 		private void ReadData()	// Read back user input and set to data row
 		{
@@ -910,11 +910,12 @@ namespace MiroVan
 		/// <summary>
 		/// The caller's ShowDialog returns OK once this handler has written the values to the row.
 		/// btnOK has no DialogResult of its own: Mono raises Closing as soon as one is set, before
-		/// this handler runs. A failed ReadData closes without the flag, which undoes it.
+		/// this handler runs. A failed ReadData lowers NoEvent and closes without the flag, which
+		/// undoes it.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			try { ReadData(); } catch { this.Close(); throw; }		// only update Wnd Data, not to SMC database yet
+			try { ReadData(); } catch { KBFConn.NoEvent=false; this.Close(); throw; }		// only update Wnd Data, not to SMC database yet
 
 			// Must be set before Close: the Closing handler runs inside Close and would otherwise
 			// undo the values just read.
@@ -955,7 +956,8 @@ namespace MiroVan
 			catch (Exception exc)
 			{
 				// Conversion errors from ReadData and the empty-row exception from ShowData both
-				// end here as a message box, and the form stays open.
+				// end here as a message box, and the form stays open with NoEvent lowered.
+				KBFConn.NoEvent=false;
 				KPrompt.Inform(exc.Message.ToString(),"Submission Error");
 			}
 		}

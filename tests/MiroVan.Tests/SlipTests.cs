@@ -336,5 +336,23 @@ namespace MiroVan.Tests
             Assert.Equal(DialogResult.OK, new frmSubmission().ShowDialog(w));
             Assert.Equal("unsaved", other["SubNote"]);
         }
+
+        // OK with a date that does not convert closes the dialog, not as OK, with the grids' events on.
+        [Fact]
+        public void SubmissionDialogBadDateLeavesEventsOn()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "date.slip.test");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "date.slip.test", "PX", DateTime.Today);
+            frmBrowser w = Window("date.slip.test");
+            DialogTests.OnShown(d =>
+            {
+                d.Controls.Find("txtPubDate", true)[0].Text = "soon";
+                try { ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick(); }
+                catch (FormatException) { }
+            });
+            Assert.NotEqual(DialogResult.OK, new frmSubmission().ShowDialog(w));
+            Assert.False(KBFConn.NoEvent);
+        }
     }
 }
