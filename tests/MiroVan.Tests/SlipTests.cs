@@ -56,7 +56,7 @@ namespace MiroVan.Tests
             Assert.Equal("slip note", w.SubmitRow()["SubNote"]);
         }
 
-        // OK in the site dialog keeps the edits of a site that has no category.
+        // OK in the site dialog keeps the edits of a site that has no category; No for instant approval reopens as No.
         [Fact]
         public void SiteDialogKeepsEditsWithoutCategory()
         {
@@ -67,9 +67,12 @@ namespace MiroVan.Tests
             {
                 s.Show();
                 s.Controls.Find("txtGooglePR", true)[0].Text = "4";
+                ((RadioButton)s.Controls.Find("rbIsInstantN", true)[0]).Checked = true;
                 ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
             }
             Assert.Equal(4.0, Convert.ToDouble(w.SiteRow()["GooglePR"]));
+            using (frmSite s = new frmSite())
+                Assert.True(((RadioButton)s.Controls.Find("rbIsInstantN", true)[0]).Checked);
             w.btnUndo_Click(null, null);
         }
 
@@ -138,6 +141,29 @@ namespace MiroVan.Tests
             }
             t.Stop();
             Assert.Equal(1, Convert.ToInt32(Fixture.Scalar("SELECT Count(*) FROM KPProfs WHERE PRJID=? AND PID=?", "IMP_P", "IMP_A")));
+        }
+
+        // Import of a record file that is not XML tells the user that it failed.
+        [Fact]
+        public void ConfigureImportOfBadFileSaysSo()
+        {
+            Fixture.Database();
+            Login();
+            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "bad.prf.xml");
+            System.IO.File.WriteAllText(file, "no xml");
+            KPrompt.Silent();
+            DialogTests.OnShown(d =>
+            {
+                foreach (Control x in d.Controls)
+                    if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
+                foreach (Control x in d.Controls) if (x.Text == "Open") ((Button)x).PerformClick();
+            });
+            using (frmConfigure c = new frmConfigure())
+            {
+                c.Show();
+                ((Button)c.Controls.Find("btnImport", true)[0]).PerformClick();
+            }
+            Assert.Contains("Profile Import", KPrompt.Talk());
         }
 
         // Saving the options keeps the Alexa e-mail pattern that reading them restores.
@@ -309,6 +335,24 @@ namespace MiroVan.Tests
             DialogTests.OnShown(d => ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick());
             Assert.Equal(DialogResult.OK, new frmSubmission().ShowDialog(w));
             Assert.Equal("unsaved", other["SubNote"]);
+        }
+
+        // OK with a date that does not convert closes the dialog, not as OK, with the grids' events on.
+        [Fact]
+        public void SubmissionDialogBadDateLeavesEventsOn()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "date.slip.test");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "date.slip.test", "PX", DateTime.Today);
+            frmBrowser w = Window("date.slip.test");
+            DialogTests.OnShown(d =>
+            {
+                d.Controls.Find("txtPubDate", true)[0].Text = "soon";
+                try { ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick(); }
+                catch (FormatException) { }
+            });
+            Assert.NotEqual(DialogResult.OK, new frmSubmission().ShowDialog(w));
+            Assert.False(KBFConn.NoEvent);
         }
     }
 }
