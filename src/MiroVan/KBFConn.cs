@@ -429,10 +429,10 @@ namespace MiroVan
 					strTab += rdr.GetValue(i).ToString() + "\n";
 				}
 				rdr.Close();
-				ConnClose();
 			}
 			catch (System.Exception ex)
 			{ KPrompt.Oops(ex.Message, "Submission Data"); }
+			ConnClose();
 			// After a failure the text built so far is still returned, possibly only the header
 			// row.
 			return strTab;
@@ -470,10 +470,10 @@ namespace MiroVan
 					strTab += "</tr>";
 				}
 				rdr.Close();
-				ConnClose();
 			}
 			catch (System.Exception ex)
 			{ KPrompt.Oops(ex.Message, "Submission File"); }
+			ConnClose();
 
 			return strTab + "</table>";
 		}
@@ -544,9 +544,9 @@ namespace MiroVan
 					i++;
 				}
 				rdr.Close();
-				ConnClose();
 			}
 			catch {}
+			ConnClose();
 		}
 
 		/// <summary>
@@ -1183,9 +1183,9 @@ namespace MiroVan
 					spwds.Add(rdr.GetValue(1).ToString());
 				}
 				rdr.Close();
-				ConnClose();
 			}
 			catch {}
+			ConnClose();
 		}
 
 		// Get script domains for a site class, most frequent first
@@ -1203,9 +1203,9 @@ namespace MiroVan
 				while (rdr.Read())
 					options.Add(rdr.GetValue(0).ToString());
 				rdr.Close();
-				ConnClose();
 			}
 			catch {}
+			ConnClose();
 			return options;
 		}
 

@@ -214,6 +214,24 @@ namespace MiroVan.Tests
             Assert.Single(KBFConn.GetKScript("T8"));
         }
 
+        // A submission export or report whose filter fails still closes the shared connection.
+        [Fact]
+        public void FailedSubmissionExportClosesConnection()
+        {
+            Fixture.Database();
+            KBFilter keep = KBFConn.fCur;
+            KBFConn.fCur = new KBFilter { CurFilterMode = 1, CurSubmitFilter = "NoSuchColumn=1" };
+            KPrompt.Silent();
+            KBFConn.GetSubmitTDF("*");
+            bool tdfOpen = KBFConn.Conn.State != ConnectionState.Closed;
+            KBFConn.GetSubmitHTM("*");
+            string msgs = KPrompt.Talk();
+            KBFConn.fCur = keep;
+            Assert.Contains("Submission File", msgs);
+            Assert.False(tdfOpen);
+            Assert.Equal(ConnectionState.Closed, KBFConn.Conn.State);
+        }
+
         // A batch report is named by year, month, day, 24-hour hour and minute.
         [Fact]
         public void ReportTagHasMonthAnd24Hour()
