@@ -971,9 +971,9 @@ namespace MiroVan
 		}
 
 		/// <summary>
-		/// In ColumnChanging, e.Row still holds the old value. If the old USERNAME does not match
-		/// fCur.CurUser (used as a case-insensitive regex), that old name is kept in othUser.
-		/// Example: old "guest", current "admin" gives othUser "guest"; old "Admin2" gives "".
+		/// In ColumnChanging, e.Row still holds the old value. If the old USERNAME is not
+		/// fCur.CurUser (compared case-insensitively), that old name is kept in othUser.
+		/// Example: old "guest", current "admin" gives othUser "guest"; old "Admin" gives "".
 		/// </summary>
 		private static void KSiteSub_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{
@@ -982,7 +982,7 @@ namespace MiroVan
 			NoEvent = true;
 			if (e.Column.ColumnName.ToUpper() == "USERNAME")
 			{
-				if (!Regex.Match(e.Row["USERNAME"].ToString(), fCur.CurUser, RegexOptions.IgnoreCase).Success)
+				if (!Regex.Match(e.Row["USERNAME"].ToString(), "^" + Regex.Escape(fCur.CurUser) + "$", RegexOptions.IgnoreCase).Success)
 					othUser = e.Row["USERNAME"].ToString();
 				else
 					othUser = "";
@@ -1225,13 +1225,15 @@ namespace MiroVan
 							" WHERE SMDOMAIN=? AND UserName=?";
 						rows = RunLoginSQL(strSQL, new object[] { suid ?? "", KCrypt.EncrPwd(spwd) ?? "", surl ?? "",
 							domain ?? "", fCur.CurUser ?? "" });
-						KPrompt.InformEx("Sign-in info updated", "Sign-in Info");
+						if (rows > 0)
+							KPrompt.InformEx("Sign-in info updated", "Sign-in Info");
 						break;
 					case 2:
 						strSQL = "INSERT INTO KUInfo (SMDOMAIN, UserName, SUid, SPasswd, SignInUrl) VALUES (?,?,?,?,?)";
 						rows = RunLoginSQL(strSQL, new object[] { domain ?? "", fCur.CurUser ?? "", suid ?? "",
 							KCrypt.EncrPwd(spwd) ?? "", surl ?? "" });
-						KPrompt.InformEx("Sign-in info created", "Sign-in Info");
+						if (rows > 0)
+							KPrompt.InformEx("Sign-in info created", "Sign-in Info");
 						break;
 				}
 			}

@@ -162,9 +162,9 @@ namespace MiroVan
             case 33: if (optionvalue != "") KScrap.WSITE_SRCH_POW = optionvalue; break;
           }
         }
-        cn.Close();
       }
       catch { } // remaining defaults can be used
+      cn.Close();
     }
 
     //
