@@ -63,13 +63,13 @@ namespace MiroVan
          // Example: choice 9 queries Google only and reports both hits and misses.
          bool sphrase = ((choice & 8) == 8);   // last choice
          int k;
-         // With a non-empty singleUrl the range has been cut to one site, the one at index start.
+         // With a non-empty singleUrl the range has been cut to one pass, which searches singleUrl.
          for (k = start; k < start + max; k++)
          {
-            // The URL for index k is produced on the UI thread by the site-URL delegate, since the
-            // site list belongs to the form.
+            // Otherwise the URL for index k is produced on the UI thread by the site-URL delegate,
+            // since the site list belongs to the form.
             if (singleUrl != "")
-               url = KInterface.Prog.Invoke(KBFMisc.m_DelegateSiteUrl, k).ToString();
+               url = singleUrl;
             else
                url = KInterface.Prog.Invoke(KBFMisc.m_DelegateSiteUrl, k).ToString();
             Cursor.Current = Cursors.WaitCursor;

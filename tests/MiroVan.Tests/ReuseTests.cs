@@ -87,6 +87,21 @@ namespace MiroVan.Tests
         }
 
         [Fact]
+        public void SiteSearchOfOneAddressSearchesThatAddress()
+        {
+            string path;
+            int stop;
+            using (KInterface.Prog = new frmProgress("Search Sites", 1))
+            using (Server())
+            {
+                IntPtr h = KInterface.Prog.Handle;
+                path = KBFTurtles.Tool_BatchSiteSearch(1, 0, 5, "phrase", "one.test", out stop);
+                KInterface.Prog = null;
+            }
+            Assert.Contains("1234 phrase found by Google on [one.test]", File.ReadAllText(path));
+        }
+
+        [Fact]
         public void XmlExportImportsBackUpdatingByKeyAndInsertingNewKeys()
         {
             Db();
