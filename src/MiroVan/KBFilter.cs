@@ -666,13 +666,13 @@ namespace MiroVan{
             // Indicating Regular or Blocked State...
             if ( CurIsRegular )
                 if ( !isOrder ) s = s + ( isWhere ? " AND " : " WHERE " ) + regularSites;
-                else            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + regularSites + " ORDER BY");
+                else            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + regularSites + " ORDER BY", RegexOptions.IgnoreCase);
             else
                 if ( !isOrder ) s = s + ( isWhere ? " AND " : " WHERE " ) + blockedSites;
-                else            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + blockedSites + " ORDER BY");
+                else            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + blockedSites + " ORDER BY", RegexOptions.IgnoreCase);
            
             // Indicating Profile Scope...
-            isWhere = s.IndexOf("WHERE") >= 0;
+            isWhere = s.ToUpper().IndexOf("WHERE") >= 0;
             // If a clause like SCID='x' exists (one to three characters between the quotes,
             // followed by a space), its value is replaced with the profile scope; otherwise a new
             // SCID condition is added. An empty scope adds nothing.
@@ -684,7 +684,7 @@ namespace MiroVan{
                     else if ( !isOrder )
                             s = s + ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "'";
                          else
-                            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "' ORDER BY");
+                            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "' ORDER BY", RegexOptions.IgnoreCase);
             }
 
             return s;

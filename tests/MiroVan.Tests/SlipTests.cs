@@ -179,6 +179,28 @@ namespace MiroVan.Tests
             Assert.Matches("^SELECT STDOMAIN FROM KSite WHERE +CID='ART' AND +IsFreeSub='Y' *$", f.SiteSQL("STDOMAIN", false));
         }
 
+        // Lower-case "where" and "order by" typed as ad hoc SQL still get the regular-site and
+        // profile-scope conditions.
+        [Fact]
+        public void AdhocSqlInLowerCaseKeepsStateAndScope()
+        {
+            Fixture.Database();
+            Fixture.Exec("INSERT INTO KProfile (PID, SCID) VALUES (?,?)", "LOW14", "REG");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN, SCID) VALUES (?,?)", "low-on.test", "REG");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN, SCID, IsInactive) VALUES (?,?,?)", "low-off.test", "REG", "Y");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "low-other.test");
+            KBFConn.fCur.ActivePID = "LOW14";
+            KBFilter f = new KBFilter();
+            f.CurFilterMode = 1;
+            f.CurSiteFilter = "where STDOMAIN like 'low-%'";
+            f.CurSiteOrder = "order by STDOMAIN";
+            KPrompt.Silent();
+            Assert.True(f.ApplySQL(true, true), KPrompt.Talk());
+            DataRowCollection rows = KBFConn.dataSetKSiteList.Tables["KSite"].Rows;
+            Assert.Single(rows);
+            Assert.Equal("low-on.test", rows[0]["STDOMAIN"]);
+        }
+
         // After Delete Preset the grid no longer shows the deleted row; later rows are the ones shown.
         [Fact]
         public void PresetRowsFollowTheGridAfterDelete()
