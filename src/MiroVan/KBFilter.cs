@@ -497,17 +497,23 @@ namespace MiroVan{
 		/// <summary>
 		/// The upper bound is midnight after CurSDTo, compared with &lt;, so the whole To day is
 		/// included. For example, To = the 5th gives SubDate &lt; #the 6th 00:00#. Dates are
-		/// written with DateTime's default text between # delimiters.
+		/// written as yyyy-MM-dd between # delimiters, which Jet reads the same in every culture.
 		/// </summary>
 		private string SDateFilter(){
 			string s = "";
 			if (CurIsSDFrom)
-				s = "SubDate>=#" + CurSDFrom.Date + "#";
+				s = "SubDate>=#" + JetDate(CurSDFrom.Date) + "#";
 			if (CurIsSDTo){
 				s += s == "" ? "" : " AND ";
-				s += "SubDate<#" + CurSDTo.Date.AddDays(1) + "#";
+				s += "SubDate<#" + JetDate(CurSDTo.Date.AddDays(1)) + "#";
 			}
 			return s;
+		}
+		/// <summary>
+		/// The date part as yyyy-MM-dd, for a #-delimited Jet literal.
+		/// </summary>
+		private static string JetDate(DateTime d){
+			return d.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		/// <summary>
 		/// Collapses runs of blanks, tabs and newlines to one space and adds "ORDER BY " if it is
@@ -538,9 +544,9 @@ namespace MiroVan{
 		/// the current day.
 		/// </summary>
 		private string FormatDateFilter(string sql){
-			sql = Regex.Replace(sql, "\\$TODAY", "#" + System.DateTime.Today + "#", RegexOptions.IgnoreCase);
-			sql = Regex.Replace(sql, "\\$TOMORROW", "#" + System.DateTime.Today.AddDays(1) + "#", RegexOptions.IgnoreCase);
-			sql = Regex.Replace(sql, "\\$YESTERDAY", "#" + System.DateTime.Today.AddDays(-1) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$TODAY", "#" + JetDate(System.DateTime.Today) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$TOMORROW", "#" + JetDate(System.DateTime.Today.AddDays(1)) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$YESTERDAY", "#" + JetDate(System.DateTime.Today.AddDays(-1)) + "#", RegexOptions.IgnoreCase);
 
 			return sql;
 		}

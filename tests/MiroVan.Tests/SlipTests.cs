@@ -201,6 +201,20 @@ namespace MiroVan.Tests
             Assert.Equal("low-on.test", rows[0]["STDOMAIN"]);
         }
 
+        // The submission dates are written as Jet reads them whatever the machine's culture.
+        [Fact]
+        public void DateFilterIsTheSameInEveryCulture()
+        {
+            System.Globalization.CultureInfo keep = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            KBFilter f = new KBFilter();
+            f.CurIsSDFrom = true;
+            f.CurSDFrom = new DateTime(2024, 3, 5);
+            string sql = f.SubmitSQL("*");
+            System.Threading.Thread.CurrentThread.CurrentCulture = keep;
+            Assert.Contains("SubDate>=#2024-03-05#", sql);
+        }
+
         // After Delete Preset the grid no longer shows the deleted row; later rows are the ones shown.
         [Fact]
         public void PresetRowsFollowTheGridAfterDelete()
