@@ -275,7 +275,7 @@ namespace MiroVan{
 				sql = Where(false, s3, s31);
 			}
 
-			sql.Replace("  ", " ");
+			sql = sql.Replace("  ", " ");
 			return sql;
 		}
 		public string FormSQL(string strFlds, bool order){
@@ -366,7 +366,7 @@ namespace MiroVan{
 
 			}
 
-			sql.Replace("  ", " ");
+			sql = sql.Replace("  ", " ");
 			return sql;
 		}
 		
