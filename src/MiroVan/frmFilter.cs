@@ -132,12 +132,15 @@ public class frmFilter : Form {
 		curVal = fTmp.CurFree;
 		KBFConn.RefillCombo(cmbFree, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbFree.Text = curVal;
+		fTmp.CurFree = curVal;
 		curVal = fTmp.CurReci;
 		KBFConn.RefillCombo(cmbReci, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbReci.Text = curVal;
+		fTmp.CurReci = curVal;
 		curVal = fTmp.CurPaid;
 		KBFConn.RefillCombo(cmbPaid, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbPaid.Text = curVal;
+		fTmp.CurPaid = curVal;
 		curVal = fTmp.CurStatus;
 		KBFConn.RefillCombo(cmbStatus, "KStatus", "", "StDesc", "Status", "WHERE ID=1 OR ID=3");
 		cmbStatus.SelectedValue = curVal;

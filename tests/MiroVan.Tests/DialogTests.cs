@@ -129,12 +129,15 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             KBFConn.fCur.CurFree = "(Known)";
+            KBFConn.fCur.CurReci = "Y";
             using (frmFilter f = new frmFilter())
             {
                 f.Show();
                 Assert.Equal("(Known)", Find(f, "cmbFree").Text);
+                Assert.Equal("Yes", Find(f, "cmbReci").Text);
                 Assert.Equal("(Any)", Find(f, "cmbPaid").Text);
             }
+            KBFConn.fCur.CurReci = "(Any)";
         }
 
         // An admin who drops his own account becomes GUEST, who can then neither drop users nor
