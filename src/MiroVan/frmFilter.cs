@@ -1180,6 +1180,8 @@ public class frmFilter : Form {
                     ShowSQL(false);
 		} else {
                     KBFConn.DelRecord(2, dgPreset);
+                    row = -1;
+                    dgPreset_CurrentCellChanged(null, null);
 		}
 	}
 
@@ -1513,11 +1515,11 @@ public class frmFilter : Form {
 		fTmp.CurSCID = cmbScope.SelectedValue.ToString();
 	}
 	/// <summary>
-	/// Being static, status and row are shared by every instance and outlive the dialog. When the
-	/// current row number equals the cached one, the earlier text is shown unchanged.
+	/// When the current row number equals the cached one, the earlier text is shown unchanged;
+	/// deleting a preset clears the cache.
 	/// </summary>
-	private static string status="";
-	private static int row=-1;
+	private string status="";
+	private int row=-1;
 	/// <summary>
 	/// Builds a five-line summary of the current preset. Column indices 0 to 4 follow the
 	/// table-style order: FILTERID, FilterDesc, SiteOrder, SiteFilter, SubmitFilter.

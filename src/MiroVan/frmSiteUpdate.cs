@@ -538,6 +538,7 @@ namespace MiroVan
 		{
 			frmFilter fFlt = new frmFilter();
 			fFlt.ShowDialog();
+			fFlt.Dispose();
 		}
 
 		private void frmSiteUpdate_Load(object sender, System.EventArgs e)
