@@ -275,7 +275,7 @@ namespace MiroVan{
 				sql = Where(false, s3, s31);
 			}
 
-			sql.Replace("  ", " ");
+			sql = sql.Replace("  ", " ");
 			return sql;
 		}
 		public string FormSQL(string strFlds, bool order){
@@ -366,7 +366,7 @@ namespace MiroVan{
 
 			}
 
-			sql.Replace("  ", " ");
+			sql = sql.Replace("  ", " ");
 			return sql;
 		}
 		
@@ -497,17 +497,23 @@ namespace MiroVan{
 		/// <summary>
 		/// The upper bound is midnight after CurSDTo, compared with &lt;, so the whole To day is
 		/// included. For example, To = the 5th gives SubDate &lt; #the 6th 00:00#. Dates are
-		/// written with DateTime's default text between # delimiters.
+		/// written as yyyy-MM-dd between # delimiters, which Jet reads the same in every culture.
 		/// </summary>
 		private string SDateFilter(){
 			string s = "";
 			if (CurIsSDFrom)
-				s = "SubDate>=#" + CurSDFrom.Date + "#";
+				s = "SubDate>=#" + JetDate(CurSDFrom.Date) + "#";
 			if (CurIsSDTo){
 				s += s == "" ? "" : " AND ";
-				s += "SubDate<#" + CurSDTo.Date.AddDays(1) + "#";
+				s += "SubDate<#" + JetDate(CurSDTo.Date.AddDays(1)) + "#";
 			}
 			return s;
+		}
+		/// <summary>
+		/// The date part as yyyy-MM-dd, for a #-delimited Jet literal.
+		/// </summary>
+		private static string JetDate(DateTime d){
+			return d.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		/// <summary>
 		/// Collapses runs of blanks, tabs and newlines to one space and adds "ORDER BY " if it is
@@ -538,9 +544,9 @@ namespace MiroVan{
 		/// the current day.
 		/// </summary>
 		private string FormatDateFilter(string sql){
-			sql = Regex.Replace(sql, "\\$TODAY", "#" + System.DateTime.Today + "#", RegexOptions.IgnoreCase);
-			sql = Regex.Replace(sql, "\\$TOMORROW", "#" + System.DateTime.Today.AddDays(1) + "#", RegexOptions.IgnoreCase);
-			sql = Regex.Replace(sql, "\\$YESTERDAY", "#" + System.DateTime.Today.AddDays(-1) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$TODAY", "#" + JetDate(System.DateTime.Today) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$TOMORROW", "#" + JetDate(System.DateTime.Today.AddDays(1)) + "#", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, "\\$YESTERDAY", "#" + JetDate(System.DateTime.Today.AddDays(-1)) + "#", RegexOptions.IgnoreCase);
 
 			return sql;
 		}
@@ -666,13 +672,13 @@ namespace MiroVan{
             // Indicating Regular or Blocked State...
             if ( CurIsRegular )
                 if ( !isOrder ) s = s + ( isWhere ? " AND " : " WHERE " ) + regularSites;
-                else            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + regularSites + " ORDER BY");
+                else            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + regularSites + " ORDER BY", RegexOptions.IgnoreCase);
             else
                 if ( !isOrder ) s = s + ( isWhere ? " AND " : " WHERE " ) + blockedSites;
-                else            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + blockedSites + " ORDER BY");
+                else            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + blockedSites + " ORDER BY", RegexOptions.IgnoreCase);
            
             // Indicating Profile Scope...
-            isWhere = s.IndexOf("WHERE") >= 0;
+            isWhere = s.ToUpper().IndexOf("WHERE") >= 0;
             // If a clause like SCID='x' exists (one to three characters between the quotes,
             // followed by a space), its value is replaced with the profile scope; otherwise a new
             // SCID condition is added. An empty scope adds nothing.
@@ -684,7 +690,7 @@ namespace MiroVan{
                     else if ( !isOrder )
                             s = s + ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "'";
                          else
-                            s = s.Replace("ORDER BY", ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "' ORDER BY");
+                            s = Regex.Replace(s, "ORDER BY", ( isWhere ? " AND " : " WHERE " ) + "SCID='" + scope + "' ORDER BY", RegexOptions.IgnoreCase);
             }
 
             return s;

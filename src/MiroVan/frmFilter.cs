@@ -132,12 +132,15 @@ public class frmFilter : Form {
 		curVal = fTmp.CurFree;
 		KBFConn.RefillCombo(cmbFree, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbFree.Text = curVal;
+		fTmp.CurFree = curVal;
 		curVal = fTmp.CurReci;
 		KBFConn.RefillCombo(cmbReci, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbReci.Text = curVal;
+		fTmp.CurReci = curVal;
 		curVal = fTmp.CurPaid;
 		KBFConn.RefillCombo(cmbPaid, "Dummy", "WHERE ID=1 OR ID=2", "ODesc", "", "X");
 		cmbPaid.Text = curVal;
+		fTmp.CurPaid = curVal;
 		curVal = fTmp.CurStatus;
 		KBFConn.RefillCombo(cmbStatus, "KStatus", "", "StDesc", "Status", "WHERE ID=1 OR ID=3");
 		cmbStatus.SelectedValue = curVal;
@@ -1177,6 +1180,8 @@ public class frmFilter : Form {
                     ShowSQL(false);
 		} else {
                     KBFConn.DelRecord(2, dgPreset);
+                    row = -1;
+                    dgPreset_CurrentCellChanged(null, null);
 		}
 	}
 
@@ -1510,11 +1515,11 @@ public class frmFilter : Form {
 		fTmp.CurSCID = cmbScope.SelectedValue.ToString();
 	}
 	/// <summary>
-	/// Being static, status and row are shared by every instance and outlive the dialog. When the
-	/// current row number equals the cached one, the earlier text is shown unchanged.
+	/// When the current row number equals the cached one, the earlier text is shown unchanged;
+	/// deleting a preset clears the cache.
 	/// </summary>
-	private static string status="";
-	private static int row=-1;
+	private string status="";
+	private int row=-1;
 	/// <summary>
 	/// Builds a five-line summary of the current preset. Column indices 0 to 4 follow the
 	/// table-style order: FILTERID, FilterDesc, SiteOrder, SiteFilter, SubmitFilter.
