@@ -21,6 +21,15 @@ namespace MiroVan.Tests
             t.Start();
         }
 
+        /// <summary>Answers an Open file dialog with the file.</summary>
+        internal static void OpenFile(Form d, string file)
+        {
+            foreach (Control x in d.Controls)
+                if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
+            foreach (Control x in d.Controls)
+                if (x.Text == "Open") d.BeginInvoke((MethodInvoker)((Button)x).PerformClick);
+        }
+
         static Control Find(Form f, string name) { return f.Controls.Find(name, true)[0]; }
         static void Click(Form f, string name) { ((Button)Find(f, name)).PerformClick(); }
 
@@ -223,13 +232,7 @@ namespace MiroVan.Tests
                 string[] msgs = new string[3];
                 for (int i = 0; i < 3; i++)
                 {
-                    OnShown(d =>
-                    {
-                        foreach (Control x in d.Controls)
-                            if (x.GetType() == typeof(ComboBox)) x.Text = file;
-                        foreach (Control x in d.Controls)
-                            if (x.Text == "Open") d.BeginInvoke((MethodInvoker)((Button)x).PerformClick);
-                    });
+                    OnShown(d => OpenFile(d, file));
                     items[i == 2 ? 4 : 1].PerformClick();
                     msgs[i] = KPrompt.Silent();
                     System.IO.File.WriteAllText(file, "not xml");

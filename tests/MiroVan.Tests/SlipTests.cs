@@ -152,12 +152,7 @@ namespace MiroVan.Tests
             string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "bad.prf.xml");
             System.IO.File.WriteAllText(file, "no xml");
             KPrompt.Silent();
-            DialogTests.OnShown(d =>
-            {
-                foreach (Control x in d.Controls)
-                    if (x.GetType() == typeof(ComboBox) && ((ComboBox)x).DropDownStyle == ComboBoxStyle.DropDown) x.Text = file;
-                foreach (Control x in d.Controls) if (x.Text == "Open") ((Button)x).PerformClick();
-            });
+            DialogTests.OnShown(d => DialogTests.OpenFile(d, file));
             using (frmConfigure c = new frmConfigure())
             {
                 c.Show();
