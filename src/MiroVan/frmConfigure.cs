@@ -2104,7 +2104,7 @@ namespace MiroVan
 			DataRow drow;
 			DataRowView drowv;
 			string scell;
-			string fid;
+			string pid;
 			bool already;
 
 			// Same scheme as IncludeList: profiles not already among the selected project's
@@ -2123,8 +2123,8 @@ namespace MiroVan
 				foreach (object p in clstPPID.Items)
 				{
 					drowv = (DataRowView) p;
-					fid     = drowv.Row.ItemArray[1].ToString(); //2nd column is PID
-					if (fid == scell) {already = true; break; }
+					pid     = drowv.Row.ItemArray[1].ToString(); //2nd column is PID
+					if (pid == scell) {already = true; break; }
 				}
 				if (!already) { i++; myarray.SetValue (scell, i); };
 			}
@@ -2231,8 +2231,8 @@ namespace MiroVan
 					//copy all items to KPProfs
 					foreach (object o in clstPID.Items)
 					{
-						string fid = o.ToString();
-						object[] mynewrow = {lstKey.Text, fid};
+						string pid = o.ToString();
+						object[] mynewrow = {lstKey.Text, pid};
 						DataRow myrow = dsProjects.Tables["KPProfs"].Rows.Add (mynewrow);
 					}
 					//redraw
@@ -2244,8 +2244,8 @@ namespace MiroVan
 					//copy each checked items to KPProfs
 					foreach (object o in clstPID.CheckedItems)
 					{
-						string fid = o.ToString();
-						object[] mynewrow = {lstKey.Text, fid};
+						string pid = o.ToString();
+						object[] mynewrow = {lstKey.Text, pid};
 						dsProjects.Tables["KPProfs"].Rows.Add (mynewrow);
 					}
 					//redraw
@@ -2265,8 +2265,8 @@ namespace MiroVan
 					for (k = 0; k < i; k++)
 					{
 						DataRowView myrowv = (DataRowView)  clstPPID.Items[j[k]-k];
-						string fid = myrowv.Row.ItemArray[1].ToString();
-						clstPID.Items.Add (fid);
+						string pid = myrowv.Row.ItemArray[1].ToString();
+						clstPID.Items.Add (pid);
 
 						myrowv.Delete();
 					}
@@ -2279,8 +2279,8 @@ namespace MiroVan
 					for (int j = 0; j < i; j++)
 					{
 						DataRowView myrowv = (DataRowView) clstPPID.Items[0];
-						string fid = myrowv.Row.ItemArray[1].ToString();
-						clstPID.Items.Add (fid);
+						string pid = myrowv.Row.ItemArray[1].ToString();
+						clstPID.Items.Add (pid);
 
 						myrowv.Delete();
 					}

@@ -694,8 +694,8 @@ namespace MiroVan
 			// Column 4 is SignInUrl and column 2 is SUid, so AutoSignIn gets the site URL, true
 			// for a new tab, and the SUid value.
 			string strSite = grdKUInfo[row,4].ToString();
-			string strPass = grdKUInfo[row,2].ToString();
-			KBFMisc.AppWindow.AutoSignIn(strSite,true,strPass);
+			string strUid = grdKUInfo[row,2].ToString();
+			KBFMisc.AppWindow.AutoSignIn(strSite,true,strUid);
 		}
 
 		private void mniCurrent_Click(object sender, System.EventArgs e)
@@ -703,9 +703,9 @@ namespace MiroVan
 			row = grdKUInfo.CurrentCell.RowNumber;
 			if (row >= this.BindingContext[objKUinfo, "KUInfo"].Count) return;
 			string strSite = grdKUInfo[row,4].ToString();
-			string strPass = grdKUInfo[row,2].ToString();
+			string strUid = grdKUInfo[row,2].ToString();
 			// Same as mniNew_Click, but passes false for the current tab.
-			KBFMisc.AppWindow.AutoSignIn(strSite,false,strPass);
+			KBFMisc.AppWindow.AutoSignIn(strSite,false,strUid);
 		}
 
 		private void mnuExportMy_Click(object sender, System.EventArgs e)

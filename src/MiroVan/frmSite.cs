@@ -1881,7 +1881,7 @@ public class frmSite : System.Windows.Forms.Form {
     // Does nothing when KBFTurtles reports no connection, so the boxes keep whatever the user has
     // typed.
     if( !KBFTurtles.Connected() ) return;
-    string strWww;
+    string strData;
     string strUrl="";
     DataRow siteDr;
     siteDr = KBFMisc.AppWindow.SiteRow();
@@ -1896,18 +1896,18 @@ public class frmSite : System.Windows.Forms.Form {
       // Overwrites all five figure boxes and the description, discarding anything typed there. The
       // flags and category are left alone, and ReadData writes these values to the row only if OK
       // is pressed.
-      strWww = siteDr["GooglePR"].ToString();
-      this.txtGooglePR.Text = strWww;
-      strWww = siteDr["AlexaRank"].ToString();
-      this.txtAlexaRank.Text = strWww ;
-      strWww = siteDr["GoogleBL"].ToString();
-      this.txtGoogleBL.Text = strWww ;
-      strWww = siteDr["YahooBL"].ToString();
-      this.txtYahooBL.Text = strWww ;
-      strWww = siteDr["MsnBL"].ToString();
-      this.txtMsnBL.Text = strWww ;
-      strWww = siteDr["StDesc"].ToString();
-      this.txtStDesc.Text = strWww ;
+      strData = siteDr["GooglePR"].ToString();
+      this.txtGooglePR.Text = strData;
+      strData = siteDr["AlexaRank"].ToString();
+      this.txtAlexaRank.Text = strData ;
+      strData = siteDr["GoogleBL"].ToString();
+      this.txtGoogleBL.Text = strData ;
+      strData = siteDr["YahooBL"].ToString();
+      this.txtYahooBL.Text = strData ;
+      strData = siteDr["MsnBL"].ToString();
+      this.txtMsnBL.Text = strData ;
+      strData = siteDr["StDesc"].ToString();
+      this.txtStDesc.Text = strData ;
     } //if row
   } //btnAutoUpdate_Click
   /// <summary>

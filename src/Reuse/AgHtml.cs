@@ -17,18 +17,18 @@ namespace Reuse
         }
 
         /// <summary>
-        /// Gives the page's title (head), meta description (note) and meta keywords (resu), ""
-        /// for any that is missing, and returns the description.
+        /// Gives the page's title, meta description and meta keywords, "" for any that is
+        /// missing, and returns the description.
         /// </summary>
-        public static string HtmlHead(string page, out string head, out string note, out string resu)
+        public static string HtmlHead(string page, out string title, out string description, out string keywords)
         {
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(page);
-            HtmlNode title = doc.DocumentNode.SelectSingleNode("//title");
-            head = title == null ? "" : HtmlEntity.DeEntitize(title.InnerText).Trim();
-            note = Meta(doc, "description");
-            resu = Meta(doc, "keywords");
-            return note;
+            HtmlNode titleNode = doc.DocumentNode.SelectSingleNode("//title");
+            title = titleNode == null ? "" : HtmlEntity.DeEntitize(titleNode.InnerText).Trim();
+            description = Meta(doc, "description");
+            keywords = Meta(doc, "keywords");
+            return description;
         }
 
         // content of <meta name="..."> (name matched in any case)

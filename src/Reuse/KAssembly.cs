@@ -32,8 +32,8 @@ namespace Reuse
 			object[] objs=Assembly.GetEntryAssembly().GetCustomAttributes(
 				typeof(AssemblyCopyrightAttribute),false);
 			// Same first-element rule as for the product.
-			AssemblyCopyrightAttribute product=(AssemblyCopyrightAttribute)objs[0];
-			return(product.Copyright);
+			AssemblyCopyrightAttribute copyright=(AssemblyCopyrightAttribute)objs[0];
+			return(copyright.Copyright);
 		}
 	}
 }
