@@ -183,7 +183,7 @@ namespace MiroVan{
 			data[18]=CurSubmitFilter;
 			
 			// An empty filter id is stored as null rather than as an empty string.
-			data[19]=CurFilterID == "" ? (string)null : CurFilterID;
+			data[19]=CurFilterID == "" ? null : CurFilterID;
 			data[20]=CurFilterMode;
 			data[21]=CurPwd;
 

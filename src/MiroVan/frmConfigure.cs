@@ -2055,7 +2055,7 @@ namespace MiroVan
 			SelectKey();
 			// Restores the index the tab last had, which SetCurProfile stored in its Tag; the
 			// guard avoids setting an index on an empty list.
-			if (lstKey.Items.Count > 0)lstKey.SelectedIndex = (int) System.Convert.ToInt16(this.tabControl1.SelectedTab.Tag);
+			if (lstKey.Items.Count > 0)lstKey.SelectedIndex = System.Convert.ToInt16(this.tabControl1.SelectedTab.Tag);
 
 		}
 

@@ -249,7 +249,7 @@ namespace Reuse
             string type = ie.getAttribute("type", 0).ToString();
             if (FillableElem(type))
             {
-              SelectedElement = (IHTMLElement)ie;
+              SelectedElement = ie;
               fields_found = true;
               break;
             }
