@@ -265,8 +265,7 @@ namespace MiroVan
 			if (!File.Exists(strPath))
 			{
 				// Check user folder
-				string strLocalV = Application.UserAppDataPath;
-				strPath = strLocalV + "\\" + strFile;
+				strPath = Application.UserAppDataPath + "\\" + strFile;
 				if (!File.Exists(strPath))
 				{
 					// Check database folder
@@ -1056,8 +1055,7 @@ namespace MiroVan
 			dadKUser.SelectCommand.Parameters.Clear();
 			dadKUser.SelectCommand.Parameters.AddWithValue("@UserName", strUser ?? "");
 			dadKUser.Fill(dataSetKUser, "KUser");
-			object[] ud = dataSetKUser.Tables["KUser"].Rows[0].ItemArray;
-			return ud;
+			return dataSetKUser.Tables["KUser"].Rows[0].ItemArray;
 		}
 
 		/// <summary>

@@ -194,12 +194,10 @@ namespace MiroVan
          string url = "";
          DataRow dr;
          int m_SiteStop;
-         bool tset;
          for (m_SiteStop = start; m_SiteStop < start + max; m_SiteStop++)
          {
             // Pumps pending messages for the calling thread between sites.
             Application.DoEvents();
-            tset = KInterface.Prog.InvokeRequired;
             // The row delegate that follows takes no index, so it reads the site this call just
             // made current; the two calls rely on this order.
             url = KInterface.Prog.Invoke(KBFMisc.m_DelegateSiteUrl, m_SiteStop).ToString();
@@ -466,8 +464,7 @@ namespace MiroVan
                      string head;
                      string note;
                      string resu;
-                     string keys = AgHtml.HtmlHead(page, out head, out note, out resu);
-                     val = keys;
+                     val = AgHtml.HtmlHead(page, out head, out note, out resu);
                      if (val != "")
                      {
                         dr["StDesc"] = val;

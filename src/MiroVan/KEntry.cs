@@ -34,9 +34,7 @@ namespace MiroVan{
                     System.Windows.Forms.Application.Run(fBrw);
 				}
 			}catch(Exception e){
-				System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                sb.Append(e.Message);
-                Reuse.KPrompt.Oops(sb.ToString(), "Critical Error");
+                Reuse.KPrompt.Oops(e.Message, "Critical Error");
 				frmAbout fAbt = new frmAbout();
 				fAbt.ShowDialog();
 			}

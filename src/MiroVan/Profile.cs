@@ -203,8 +203,7 @@ public sealed partial class Profile{
 	}
 
 	public static string FValue(int fld){
-		string s = curProf[fld]["FValue"].ToString();
-		return s;
+		return curProf[fld]["FValue"].ToString();
 	}
 
 	public static int[] ProcessForm(ArrayList fElems){

@@ -2075,7 +2075,6 @@ namespace MiroVan
 			//iterate for new items in list
 			foreach (object o in dsFields.Tables["KField"].Rows) 
 			{
-				string mytype = o.GetType().Name;
 				drow = (DataRow) o;
 				scell = drow.ItemArray[0].ToString();
 
@@ -2114,7 +2113,6 @@ namespace MiroVan
 			//iterate for new items in list
 			foreach (object o in dsProfiles.Tables["KProfile"].Rows) 
 			{
-				string mytype = o.GetType().Name;
 				drow = (DataRow) o;
 				scell = drow.ItemArray[0].ToString();
 
@@ -2153,7 +2151,7 @@ namespace MiroVan
 						// The new row holds the current profile key, the field, no value, and
 						// false for the two flag columns.
 						object[] mynewrow = {lstKey.Text, fid ,null, false, false};
-						DataRow myrow = dsProfiles.Tables["KPField"].Rows.Add (mynewrow);
+						dsProfiles.Tables["KPField"].Rows.Add (mynewrow);
 					}
 					//redraw
 					clstFID.Items.Clear();
@@ -2233,7 +2231,7 @@ namespace MiroVan
 					{
 						string pid = o.ToString();
 						object[] mynewrow = {lstKey.Text, pid};
-						DataRow myrow = dsProjects.Tables["KPProfs"].Rows.Add (mynewrow);
+						dsProjects.Tables["KPProfs"].Rows.Add (mynewrow);
 					}
 					//redraw
 					clstPID.Items.Clear();

@@ -176,8 +176,7 @@ namespace MiroVan
 			else
 			{
 				KBFConn.NoEvent=false;
-				Exception exc = new Exception("Current submission record is empty, select a valid record to update.");	
-				throw exc;
+				throw new Exception("Current submission record is empty, select a valid record to update.");
 			}
 
 			KBFConn.NoEvent=false;

@@ -177,18 +177,16 @@ namespace Reuse
         /// <returns></returns>
         public static int InfoSel(string info, string title, ArrayList data)
         {
-            int idata = -1;
             frmInfoSel frm = new frmInfoSel();
             frm.Text = strApp;
             frm.Info(title, info);
             frm.ListData(data);
-            DialogResult ryn = frm.ShowDialog();
+            frm.ShowDialog();
             frm.Dispose();
             // The dialog result is not consulted. The index comes only from the static
             // SelectedIdx, which this class never resets, so it can keep a value from an earlier
             // call.
-            idata = SelectedIdx;
-            return idata;
+            return SelectedIdx;
         }
 
         /// <summary>

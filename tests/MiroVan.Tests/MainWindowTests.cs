@@ -133,8 +133,7 @@ namespace MiroVan.Tests
                     KBFConn.fCur.ActivePID = "P_AUTO";
                     KBFConn.FillProFields("P_AUTO");
                     Select(w, "auto.test");
-                    string line = w.AutoSubmit();
-                    Assert.Equal("auto.test: form filled (profile P_AUTO)", line);
+                    Assert.Equal("auto.test: form filled (profile P_AUTO)", w.AutoSubmit());
                 }
                 finally { w.Dispose(); }
             }
