@@ -29,7 +29,7 @@ namespace Reuse
         /// <summary>
         /// dialog result of the last <see cref="AskInput"/>
         /// </summary>
-        public static System.Windows.Forms.DialogResult InputDialogResult=0;
+        public static System.Windows.Forms.DialogResult InputDialogResult=System.Windows.Forms.DialogResult.None;
 
         /// <summary>
         /// Returns input request as string
