@@ -2565,12 +2565,6 @@ namespace MiroVan
 		}
 		
 		/// <summary>
-		/// Enables the value-picker link only when the selected field has HasList set in KField;
-		/// when no row matches, the query's default "False" disables it. For a listed field PrfFID
-		/// is its ListFID, or the field itself when ListFID is empty, so a field F1 with no ListFID
-		/// uses F1.
-		/// </summary>
-		/// <summary>
 		/// Binds a list to a data member path such as "KProfile.PID" or
 		/// "KProfile.KProfileKPField.FID" as list controls do on .NET: it shows the rows of the
 		/// manager that the controls bound through the same path follow, and choosing an item
@@ -2605,6 +2599,12 @@ namespace MiroVan
 			if (i > -1) ((CurrencyManager)listManagers[sender]).Position = i;
 		}
 
+		/// <summary>
+		/// Enables the value-picker link only when the selected field has HasList set in KField;
+		/// when no row matches, the query's default "False" disables it. For a listed field PrfFID
+		/// is its ListFID, or the field itself when ListFID is empty, so a field F1 with no ListFID
+		/// uses F1.
+		/// </summary>
 		private void clstPFID_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Quotes are doubled so the identifier can sit inside the quoted SQL literal.
