@@ -8,8 +8,8 @@ using Xunit;
 
 namespace MiroVan.Tests
 {
-    /// <summary>Issue 8: slips in the first commit's code, one test per mended rule.</summary>
-    public class SlipTests
+    /// <summary>Rules of the dialogs, the filter SQL, the options and the look-ups that the jobs rest on, one test each.</summary>
+    public class RuleTests
     {
         static void Login()
         {
@@ -41,19 +41,19 @@ namespace MiroVan.Tests
         public void SubmissionDialogShowsStatusAndKeepsEdits()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KStatus (Status, StDesc) VALUES (?,?)", "ZZ", "Zz slip status");
-            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "sub.slip.test");
-            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "sub.slip.test", "PX", DateTime.Today, "ZZ");
-            frmBrowser w = Window("sub.slip.test");
+            Fixture.Exec("INSERT INTO KStatus (Status, StDesc) VALUES (?,?)", "ZZ", "Zz status");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "sub.dialog.test");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate, Status) VALUES (?,?,?,?)", "sub.dialog.test", "PX", DateTime.Today, "ZZ");
+            frmBrowser w = Window("sub.dialog.test");
             using (frmSubmission s = new frmSubmission())
             {
                 s.Show();
                 Assert.Equal("ZZ", ((ComboBox)s.Controls.Find("cmbStatus", true)[0]).SelectedValue);
-                s.Controls.Find("txtSubNote", true)[0].Text = "slip note";
+                s.Controls.Find("txtSubNote", true)[0].Text = "edited note";
                 ((Button)s.Controls.Find("btnOK", true)[0]).PerformClick();
             }
             Assert.Equal("ZZ", w.SubmitRow()["Status"]);
-            Assert.Equal("slip note", w.SubmitRow()["SubNote"]);
+            Assert.Equal("edited note", w.SubmitRow()["SubNote"]);
         }
 
         // OK in the site dialog keeps the edits of a site that has no category; No for instant approval reopens as No.
@@ -61,8 +61,8 @@ namespace MiroVan.Tests
         public void SiteDialogKeepsEditsWithoutCategory()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "site.slip.test");
-            frmBrowser w = Window("site.slip.test");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "site.dialog.test");
+            frmBrowser w = Window("site.dialog.test");
             using (frmSite s = new frmSite())
             {
                 s.Show();
@@ -81,7 +81,7 @@ namespace MiroVan.Tests
         public void ProfileColourIsSaved()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "SLIP8");
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "COLOUR");
             Login();
             using (frmConfigure c = new frmConfigure())
             {
@@ -112,7 +112,7 @@ namespace MiroVan.Tests
             Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "IMP_A");
             Fixture.Exec("INSERT INTO KProject (PRJID) VALUES (?)", "IMP_P");
             Fixture.Exec("INSERT INTO KPProfs (PRJID, PID) VALUES (?,?)", "IMP_P", "IMP_A");
-            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "slip3.cfg.xml");
+            string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "projects.cfg.xml");
             // Answers the file dialog with the file, and any question with Yes.
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += delegate
@@ -206,11 +206,11 @@ namespace MiroVan.Tests
         public void AdhocSqlInLowerCaseKeepsStateAndScope()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KProfile (PID, SCID) VALUES (?,?)", "LOW14", "REG");
+            Fixture.Exec("INSERT INTO KProfile (PID, SCID) VALUES (?,?)", "LOWCASE", "REG");
             Fixture.Exec("INSERT INTO KSite (STDOMAIN, SCID) VALUES (?,?)", "low-on.test", "REG");
             Fixture.Exec("INSERT INTO KSite (STDOMAIN, SCID, IsInactive) VALUES (?,?,?)", "low-off.test", "REG", "Y");
             Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "low-other.test");
-            KBFConn.fCur.ActivePID = "LOW14";
+            KBFConn.fCur.ActivePID = "LOWCASE";
             KBFilter f = new KBFilter();
             f.CurFilterMode = 1;
             f.CurSiteFilter = "where STDOMAIN like 'low-%'";
@@ -266,9 +266,9 @@ namespace MiroVan.Tests
         public void ScriptListSurvivesRepeatedCall()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", "T8", "script.test", 1);
-            Assert.Single(KBFConn.GetKScript("T8"));
-            Assert.Single(KBFConn.GetKScript("T8"));
+            Fixture.Exec("INSERT INTO KScript (SCID, PbDomain, Freq) VALUES (?,?,?)", "TWICE", "script.test", 1);
+            Assert.Single(KBFConn.GetKScript("TWICE"));
+            Assert.Single(KBFConn.GetKScript("TWICE"));
         }
 
         // A submission export or report whose filter fails still closes the shared connection.
@@ -302,23 +302,23 @@ namespace MiroVan.Tests
             Assert.Matches("SiteSubmit_" + DateTime.Now.ToString("yyMMdd_HH") + @"\d\d\.html$", path);
         }
 
-        // Issue 13 (5): a value picked from a field's value list is saved with the profile.
+        // A value picked from a field's value list is saved with the profile.
         [Fact]
         public void PickedFieldValueIsSaved()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KField (FID, HasList) VALUES (?,?)", "si_Pick13", true);
-            Fixture.Exec("INSERT INTO KFieldVals (FID, FValue) VALUES (?,?)", "si_Pick13", "Green");
-            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "PICK13");
-            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICK13", "si_Pick13");
-            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICK13", "si_UserID");
+            Fixture.Exec("INSERT INTO KField (FID, HasList) VALUES (?,?)", "si_Pick", true);
+            Fixture.Exec("INSERT INTO KFieldVals (FID, FValue) VALUES (?,?)", "si_Pick", "Green");
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "PICKED");
+            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICKED", "si_Pick");
+            Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICKED", "si_UserID");
             Login();
-            KBFConn.fCur.ActivePID = "PICK13";
+            KBFConn.fCur.ActivePID = "PICKED";
             using (frmConfigure c = new frmConfigure())
             {
                 c.Show();
                 ListBox fields = (ListBox)c.Controls.Find("clstPFID", true)[0];
-                fields.SelectedIndex = fields.FindStringExact("si_Pick13");
+                fields.SelectedIndex = fields.FindStringExact("si_Pick");
                 DialogTests.OnShown(d =>
                 {
                     ((ListBox)d.Controls.Find("lstVals", true)[0]).SetSelected(0, true);
@@ -328,18 +328,18 @@ namespace MiroVan.Tests
                     .Invoke(c, new object[] { null, null });
                 ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
             }
-            Assert.Equal("Green", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "PICK13", "si_Pick13"));
+            Assert.Equal("Green", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "PICKED", "si_Pick"));
         }
 
-        // Issue 13 (6): an edit to the only row of a table, here the one field of a profile, is saved.
+        // An edit to the only row of a table, here the one field of a profile, is saved.
         [Fact]
         public void EditOfOnlyRowIsSaved()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "ONE13");
-            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "ONE13", "si_UserID", "old");
+            Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "ONEROW");
+            Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "ONEROW", "si_UserID", "old");
             Login();
-            KBFConn.fCur.ActivePID = "ONE13";
+            KBFConn.fCur.ActivePID = "ONEROW";
             using (frmConfigure c = new frmConfigure())
             {
                 c.Show();
@@ -348,16 +348,16 @@ namespace MiroVan.Tests
                 v.DataBindings[0].WriteValue();     // as leaving the box does
                 ((Button)c.Controls.Find("btnUpd", true)[0]).PerformClick();
             }
-            Assert.Equal("new", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "ONE13", "si_UserID"));
+            Assert.Equal("new", Fixture.Scalar("SELECT FValue FROM KPField WHERE PID=? AND FID=?", "ONEROW", "si_UserID"));
         }
 
-        // Issue 13 (7): OK with a bad number in the site dialog closes it and leaves the row as it was.
+        // OK with a bad number in the site dialog closes it and leaves the row as it was.
         [Fact]
         public void SiteDialogBadNumberLeavesRowAsBefore()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "bad.slip.test");
-            frmBrowser w = Window("bad.slip.test");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "bad.dialog.test");
+            frmBrowser w = Window("bad.dialog.test");
             DialogTests.OnShown(d =>
             {
                 ((RadioButton)d.Controls.Find("rbIsFreeSubY", true)[0]).Checked = true;
@@ -374,10 +374,10 @@ namespace MiroVan.Tests
         public void SubmissionDialogOkKeepsOtherUnsavedEdits()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "two.slip.test");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "two.dialog.test");
             foreach (string pid in new[] { "P1", "P2" })
-                Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "two.slip.test", pid, DateTime.Today);
-            frmBrowser w = Window("two.slip.test");
+                Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "two.dialog.test", pid, DateTime.Today);
+            frmBrowser w = Window("two.dialog.test");
             DataTable t = KBFConn.dataSetKSiteSub.Tables["KSubmit"];
             DataRow other = t.Rows[0] == w.SubmitRow() ? t.Rows[1] : t.Rows[0];
             other["SubNote"] = "unsaved";
@@ -391,9 +391,9 @@ namespace MiroVan.Tests
         public void SubmissionDialogBadDateLeavesEventsOn()
         {
             Fixture.Database();
-            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "date.slip.test");
-            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "date.slip.test", "PX", DateTime.Today);
-            frmBrowser w = Window("date.slip.test");
+            Fixture.Exec("INSERT INTO KSite (STDOMAIN) VALUES (?)", "date.dialog.test");
+            Fixture.Exec("INSERT INTO KSubmit (SMDOMAIN, PID, SubDate) VALUES (?,?,?)", "date.dialog.test", "PX", DateTime.Today);
+            frmBrowser w = Window("date.dialog.test");
             DialogTests.OnShown(d =>
             {
                 d.Controls.Find("txtPubDate", true)[0].Text = "soon";
