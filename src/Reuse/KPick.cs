@@ -28,10 +28,6 @@ namespace Reuse
         /// curent values picked from multiple values
         /// </summary>
         static string[] curvals;
-        /// <summary>
-        /// one generator for all picks: a new clock-seeded one per call repeats its pick
-        /// </summary>
-        static Random rnd = new Random();
 
         public KPick()
         {
@@ -60,7 +56,7 @@ namespace Reuse
         {
             // One Random serves every call, so quick successive picks stay random. Picking before
             // any Set call throws, because star is still null.
-            int i = rnd.Next(0, star.Length);
+            int i = KString.rnd.Next(0, star.Length);
             curval= star[i].Trim();
             return curval;
         }

@@ -21,9 +21,10 @@ namespace Reuse
     public class KString
     {
         /// <summary>
-        /// one generator for all random picks: a new clock-seeded one per call repeats its pick
+        /// one generator for all random picks, KPick's too: a new clock-seeded one per call
+        /// repeats its pick
         /// </summary>
-        static Random rnd = new Random();
+        internal static Random rnd = new Random();
 
         /// <summary>
         /// Multiple profile separator (| vertical)
