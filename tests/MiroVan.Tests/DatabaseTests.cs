@@ -126,8 +126,7 @@ namespace MiroVan.Tests
 		public void SiteUpdateStoresTheRankOfTheServiceInTheSettings()
 		{
 			Fixture.Exec("INSERT INTO KSite (Www, STDOMAIN) VALUES (?,?)", "", "rank.dbtest");
-			KBFConn.fCur.CurUser = "ADMIN";
-			KBFConn.fCur.GetUserData();
+			Fixture.Login("ADMIN");
 			KBFConn.fCur.CurIsProfScope = false;
 			frmBrowser w = KBFMisc.AppWindow = new frmBrowser();
 			w.Show();

@@ -158,8 +158,7 @@ namespace MiroVan.Tests
             KPrompt.Silent();
             Fixture.Exec("INSERT INTO KUser (UserName, IsAdmin) VALUES (?,?)", "BOSS", true);
             Fixture.Exec("INSERT INTO KUser (UserName, UserPwd) VALUES (?,?)", "VICTIM", KCrypt.EncrPwd("pw"));
-            KBFConn.fCur.CurUser = "BOSS";
-            KBFConn.fCur.GetUserData();
+            Fixture.Login("BOSS");
             using (frmUser f = new frmUser())
             {
                 f.Manage(true);
@@ -183,8 +182,7 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             KPrompt.Silent();
-            KBFConn.fCur.CurUser = "ADMIN";
-            KBFConn.fCur.GetUserData();
+            Fixture.Login("ADMIN");
             using (frmUser f = new frmUser())
             {
                 f.Manage(true);
@@ -204,8 +202,7 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             KPrompt.Silent();
-            KBFConn.fCur.CurUser = "GUEST";
-            KBFConn.fCur.GetUserData();
+            Fixture.Login("GUEST");
             using (frmPassMan p = new frmPassMan())
             {
                 p.Show();
@@ -220,8 +217,7 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             KPrompt.Silent();
-            KBFConn.fCur.CurUser = "ADMIN";
-            KBFConn.fCur.GetUserData();
+            Fixture.Login("ADMIN");
             string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "imp.upw.xml");
             System.IO.File.WriteAllText(file, "<NewDataSet><KUInfo><SMDOMAIN>imp.test</SMDOMAIN><UserName>ADMIN</UserName><SUid>a</SUid></KUInfo>"
                 + "<KUInfo><SMDOMAIN>imp.test</SMDOMAIN><UserName>GUEST</UserName><SUid>g</SUid></KUInfo></NewDataSet>");

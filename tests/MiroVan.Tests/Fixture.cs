@@ -37,6 +37,15 @@ namespace MiroVan.Tests
         }
 
         /// <summary>
+        /// Makes user the current one and reads his stored data, as a login does.
+        /// </summary>
+        public static void Login(string user)
+        {
+            KBFConn.fCur.CurUser = user;
+            KBFConn.fCur.GetUserData();
+        }
+
+        /// <summary>
         /// Runs SQL with ? values on the program's connection (its OleDb types are named only
         /// through it, since System.Data has the same names).
         /// </summary>

@@ -22,8 +22,7 @@ namespace MiroVan.Tests
         static frmBrowser OpenWindow()
         {
             Assert.True(KBFConn.UserValid("GUEST", ""));
-            KBFConn.fCur.CurUser = "GUEST";
-            KBFConn.fCur.GetUserData();
+            Fixture.Login("GUEST");
             KBFMisc.Config.ShowHome = false;
             frmBrowser w = new frmBrowser();
             KBFMisc.AppWindow = w;

@@ -11,17 +11,11 @@ namespace MiroVan.Tests
     /// <summary>Rules of the dialogs, the filter SQL, the options and the look-ups that the jobs rest on, one test each.</summary>
     public class RuleTests
     {
-        static void Login()
-        {
-            KBFConn.fCur.CurUser = "ADMIN";
-            KBFConn.fCur.GetUserData();
-        }
-
         // The main window, as KEntry starts it after a login, with the given site made current
         // the way the batch jobs do it.
         static frmBrowser Window(string domain)
         {
-            Login();
+            Fixture.Login("ADMIN");
             KBFConn.fCur.CurIsProfScope = false;
             KBFMisc.AppWindow = new frmBrowser();
             KBFMisc.AppWindow.Show();
@@ -82,7 +76,7 @@ namespace MiroVan.Tests
         {
             Fixture.Database();
             Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "COLOUR");
-            Login();
+            Fixture.Login("ADMIN");
             using (frmConfigure c = new frmConfigure())
             {
                 c.Show();
@@ -148,7 +142,7 @@ namespace MiroVan.Tests
         public void ConfigureImportOfBadFileSaysSo()
         {
             Fixture.Database();
-            Login();
+            Fixture.Login("ADMIN");
             string file = System.IO.Path.Combine(Fixture.Dir, "Temp", "bad.prf.xml");
             System.IO.File.WriteAllText(file, "no xml");
             KPrompt.Silent();
@@ -312,7 +306,7 @@ namespace MiroVan.Tests
             Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "PICKED");
             Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICKED", "si_Pick");
             Fixture.Exec("INSERT INTO KPField (PID, FID) VALUES (?,?)", "PICKED", "si_UserID");
-            Login();
+            Fixture.Login("ADMIN");
             KBFConn.fCur.ActivePID = "PICKED";
             using (frmConfigure c = new frmConfigure())
             {
@@ -338,7 +332,7 @@ namespace MiroVan.Tests
             Fixture.Database();
             Fixture.Exec("INSERT INTO KProfile (PID) VALUES (?)", "ONEROW");
             Fixture.Exec("INSERT INTO KPField (PID, FID, FValue) VALUES (?,?,?)", "ONEROW", "si_UserID", "old");
-            Login();
+            Fixture.Login("ADMIN");
             KBFConn.fCur.ActivePID = "ONEROW";
             using (frmConfigure c = new frmConfigure())
             {
